@@ -1,0 +1,9 @@
+namespace AutoCamLink
+{
+    public class UndoQueue
+    {
+        public UndoQueue()
+        {
+        }
+    }
+}

@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Resources;
+using System.Runtime.InteropServices;
+
+namespace AutoCamLink
+{
+	public unsafe partial class ACResource : IDisposable
+	{
+		// The library containing resources, i.e customized bitmaps, etc
+		private IntPtr m_hInstResource;
+
+		// The C# resource manager
+		private ResourceManager m_resourceManager;
+
+		// Textures cached as bitmaps
+		private Bitmap[] m_textureBitmaps;
+
+		// Texture models
+		private int[] m_GLModels;
+
+		// cursors
+		private Cursor[] m_cursors;
+
+		private readonly Dictionary<eStringID_t, IntPtr> m_overiddenStrings = new Dictionary<eStringID_t, IntPtr>();
+
+		private static ACResource gInstance = null;
+
+		private ACResource()
+		{
+			InitCursorNames();
+			InitTextureNames();
+			InitModelNames();
+
+			// Opens existing resource dlls
+			LoadResourceLibrary();
+
+			m_resourceManager = new ResourceManager("ACLink.Icons", GetType().Assembly);
+			System.GC.KeepAlive(this);
+		}
+
+
+		protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+		{
+			Cleanup();
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+			System.GC.KeepAlive(this);
+		}
+
+		public static ACResource GetInstance()
+		{
+			if (gInstance == null)
+			{
+				gInstance = new ACResource();
+			}
+			return gInstance;
+		}
+
+		private void FreeResourceLibrary()
+		{
+			if (m_hInstResource.ToPointer() != null)
+			{
+				Module1.FreeLibrary((HINSTANCE__*)m_hInstResource.ToPointer());
+				m_hInstResource = IntPtr.Zero;
+			}
+		}
+
+		public void SetManagedString(eStringID_t idString, string stringName)
+		{
+			if (!m_overiddenStrings.ContainsKey(idString))
+			{
+				m_overiddenStrings.Add(idString, Marshal.StringToHGlobalAuto(stringName));
+			}
+			System.GC.KeepAlive(this);
+			return;
+		}
+	}
+}

@@ -1,0 +1,213 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace AutoCamLink
+{
+    public partial class SteeringWheel : IDisposable
+    {
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                dsu();
+            }
+            else
+            {
+                dsu();
+            }
+        }
+
+        unsafe internal SteeringWheel(AutoCam.SteeringWheel* pWheel, object pOwner)
+        {
+            this._pOwner = pOwner;
+            this._pWheel = pWheel;
+            this._bIsDestroyed = false;
+        }
+
+        private void Destroy()
+        {
+            dsu();
+        }
+
+        unsafe public void SetViewportSize(int viewportWidth, int viewportHeight)
+        {
+            if (viewportWidth != this._viewportWidth || viewportHeight != this._viewportHeight)
+            {
+                Module1.djg(_pWheel, viewportWidth, viewportHeight);
+                this._viewportWidth = viewportWidth;
+                this._viewportHeight = viewportHeight;
+            }
+        }
+
+        public unsafe bool Visible
+        {
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+                Module1.div(_pWheel, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        public unsafe bool Enabled
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                bool result = Module1.dix(_pWheel);
+                GC.KeepAlive(this);
+                return result;
+            }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+                Module1.diw(_pWheel, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        public unsafe SteeringWheelParameters Parameters
+        {
+            get
+            {
+                SteeringWheelParameters result = new SteeringWheelParameters(this, Module1.diy(_pWheel));
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public unsafe RewindHistory History
+        {
+            get
+            {
+                RewindHistory result = new RewindHistory(this, Module1.djh(_pWheel));
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public unsafe int LargeWheelSize
+        {
+            set
+            {
+                Module1.diz(_pWheel, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        public unsafe int MiniWheelSize
+        {
+            set
+            {
+                Module1.dja(_pWheel, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        public unsafe float LargeWheelOpacity
+        {
+            set
+            {
+                Module1.djb(_pWheel, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        public unsafe float MiniWheelOpacity
+        {
+            set
+            {
+                Module1.djc(_pWheel, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        public unsafe eCursorID_t CurrentCursor
+        {
+            get
+            {
+                AutoCam.CursorID result = Module1.djd(_pWheel);
+                GC.KeepAlive(this);
+                return (eCursorID_t)result;
+            }
+        }
+
+        unsafe public void UpdateSettings()
+        {
+            Module1.dji(_pWheel);
+            GC.KeepAlive(this);
+        }
+
+        unsafe public void SetWelcomeMenuPosition(int x, int y)
+        {
+            Module1.djj(_pWheel, x, y);
+            GC.KeepAlive(this);
+        }
+
+        unsafe public void IncrementWalkSpeed()
+        {
+            Module1.djf(_pWheel);
+            GC.KeepAlive(this);
+        }
+
+        unsafe public void DecrementWalkSpeed()
+        {
+            Module1.dje(_pWheel);
+            GC.KeepAlive(this);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        unsafe public bool AddObserver(SteeringWheelObserver observer)
+        {
+            AutoCam.SteeringWheel* wheel = this._pWheel;
+            AutoCam.SteeringWheelObserver* nativeObserver = (AutoCam.SteeringWheelObserver*)observer;
+            bool result = Module1.djk(wheel, nativeObserver);
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        unsafe public void RemoveObserver(SteeringWheelObserver observer)
+        {
+            AutoCam.SteeringWheel* wheel = _pWheel;
+            AutoCam.SteeringWheelObserver* nativeObserver = (AutoCam.SteeringWheelObserver*)observer;
+            Module1.djl(wheel, nativeObserver);
+            GC.KeepAlive(this);
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+
+        unsafe public static implicit operator AutoCam.SteeringWheel*(SteeringWheel other)
+        {
+            return other._pWheel;
+        }
+
+        public enum eWheelType_t
+        {
+            Exterior,
+            Interior,
+            Full,
+            TwoD,
+            MiniMini,
+            MiniOther,
+            MiniEight,
+            TotalCount,
+            None
+        }
+
+        private object _pOwner;
+
+        unsafe private AutoCam.SteeringWheel* _pWheel;
+
+        private int _viewportWidth;
+
+        private int _viewportHeight;
+
+        private bool _bIsDestroyed;
+    }
+}

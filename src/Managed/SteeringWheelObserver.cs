@@ -1,0 +1,99 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace AutoCamLink
+{
+    public abstract partial class SteeringWheelObserver : IDisposable
+    {
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                Destroy();
+            }
+            else
+            {
+                dsy();
+            }
+        }
+
+        private void Destroy()
+        {
+            dsy();
+        }
+
+        unsafe protected SteeringWheel SteeringWheel_P
+        {
+            get
+            {
+                return new SteeringWheel(Module1.djo((AutoCam.SteeringWheelObserver*)_pObserver), this);
+            }
+        }
+
+        public abstract void OnActivated(SteeringWheel.eWheelType_t type);
+
+        public abstract void OnClosed();
+
+        public abstract void OnClicked(eSteeringWheelZone_t zone);
+
+        public abstract void OnDragBegin(eSteeringWheelZone_t zone);
+
+        public abstract void OnDragEnd();
+
+        public abstract void OnKeyDown(eKeyID_t key);
+
+        public abstract void OnKeyUp(eKeyID_t key);
+
+        public abstract void OnWelcomeClicked(eWelcomeMenuPart_t part);
+
+        public abstract void OnWelcomeClosed();
+
+        public abstract void OnWelcomeEntered();
+
+        public abstract void OnWelcomeExited();
+
+        unsafe public static implicit operator AutoCam.SteeringWheelObserver*(SteeringWheelObserver other)
+        {
+            return (AutoCam.SteeringWheelObserver*)other._pObserver;
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+
+        public enum eSteeringWheelZone_t
+        {
+            Center,
+            Close,
+            Forward,
+            Look,
+            Menu,
+            Orbit,
+            Pan,
+            Rewind,
+            Walk,
+            UpDown,
+            Zoom
+        }
+
+        public enum eWelcomeMenuPart_t
+        {
+            DefaultFamiliarWith3DWheel,
+            DefaultNewTo3DWheel,
+            TabFamiliarWith3D,
+            TabNewTo3D,
+            TryFamiliarWith3DFullNavigationLargeWheel,
+            TryFamiliarWith3DFullNavigationMiniWheel,
+            TryFamiliarWith3DTourBuildingMiniWheel,
+            TryFamiliarWith3DViewObjectMiniWheel,
+            TryNewTo3DTourBuildingWheel,
+            TryNewTo3DViewObjectWheel
+        }
+
+        unsafe private SteeringWheelObserverNative* _pObserver;
+    }
+}

@@ -1,0 +1,195 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace AutoCamLink
+{
+    public partial class ViewManager : IDisposable
+    {
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                dss();
+            }
+            else
+            {
+                dss();
+            }
+        }
+
+        private void Destroy()
+        {
+            dss();
+        }
+
+        public unsafe SteeringWheel SteeringWheel_P
+        {
+            get
+            {
+                return new SteeringWheel(Module1.die(_pManager), this);
+            }
+        }
+
+        public unsafe Storyboard Storyboard_P
+        {
+            get
+            {
+                Storyboard result = new Storyboard(this, Module1.dif(_pManager));
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public unsafe ViewCube ViewCube_P
+        {
+            get
+            {
+                return new ViewCube(Module1.dig(_pManager), this);
+            }
+        }
+
+        public unsafe NavigationBar NavigationBar_P
+        {
+            get
+            {
+                return new NavigationBar(Module1.did(_pManager), this);
+            }
+        }
+
+        public unsafe SpaceMouse SpaceMouse_P
+        {
+            get
+            {
+                return new SpaceMouse(Module1.dic(_pManager), this);
+            }
+        }
+
+        public unsafe RewindHistory RewindHistory_P
+        {
+            get
+            {
+                RewindHistory result = new RewindHistory(this, Module1.dir(_pManager));
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public unsafe int ViewportWidth
+        {
+            get
+            {
+                int result = Module1.dih(_pManager);
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public unsafe int ViewportHeight
+        {
+            get
+            {
+                int result = Module1.dii(_pManager);
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public unsafe int MouseX
+        {
+            get
+            {
+                int result = Module1.dij(_pManager);
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public unsafe int MouseY
+        {
+            get
+            {
+                int result = Module1.dik(_pManager);
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public unsafe bool IsLeftMouseDown
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                bool result = Module1.dil(_pManager);
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public unsafe bool IsMiddleMouseDown
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                bool result = Module1.dim(_pManager);
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public unsafe bool IsRightMouseDown
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                bool result = Module1.din(_pManager);
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public unsafe bool IsShiftKeyDown
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                bool result = Module1.dio(_pManager);
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public Tool GetTool(NavigationBar.eNavBarItems_t tag)
+        {
+            Tool result = null;
+            if (this.mTools.TryGetValue(tag, out result))
+            {
+                GC.KeepAlive(this);
+                return result;
+            }
+            return null;
+        }
+
+        public unsafe string GetTooltip()
+        {
+            string result = new string(Module1.ccr((NativeCharBuffer*)Module1.dis(this._pManager)));
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+
+        unsafe private AutoCam.ViewManager* _pManager;
+
+        private bool _bIsDestroyed;
+
+        private readonly Dictionary<NavigationBar.eNavBarItems_t, Tool> mTools;
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace AutoCamLink
+{
+    public abstract partial class NavigationBarObserver : IDisposable
+    {
+        private unsafe NavBarObserverNative* _pNative;
+
+        public abstract void OnButtonClicked(NavigationBar.eNavBarItems_t tag);
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public abstract bool OnButtonFlyoutPressed(ref NavigationBar.eNavBarItems_t tag, int x, int y);
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public abstract bool OnCustomizationPressed(int x, int y);
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public abstract bool OnButtonContextMenu(ref NavigationBar.eNavBarItems_t tag, int x, int y);
+
+        public abstract void OnItemsPopulated();
+
+        public abstract int OnMoreControlsPressed(int x, int y);
+
+        public abstract void OnPositionChanged([MarshalAs(UnmanagedType.U1)] bool dragged);
+
+        [SpecialName]
+        internal static unsafe AutoCam.NavigationBarObserver* op_Implicit(NavigationBarObserver other)
+        {
+            return (AutoCam.NavigationBarObserver*)other._pNative;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool IsItemHidden(int tag)
+        {
+            byte b;
+            AutoCam.NavigationBar* pOwner = Module1.NavigationBarObserver_GetOwner((AutoCam.NavigationBarObserver*)_pNative);
+            if (pOwner == null)
+            {
+                b = 0;
+            }
+            else
+            {
+                b = (byte)(Module1.NavigationBar_IsItemHidden(pOwner, tag) ? 1 : 0);
+            }
+            GC.KeepAlive(this);
+            return (uint)b != 0;
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                ReleaseNative();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(disposing: true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+}
