@@ -626,6 +626,13 @@ namespace AutoCamLink
          return UpdateOperationParams(cursorX, cursorY, eOperationType_t.All);
       }
 
+      public unsafe bool UpdateOperationParams(int cursorX, int cursorY, eOperationType_t type)
+      {
+         bool returnValue = ((AutoCam.CameraOperations*)_pCamOps)->UpdateOperationParams(cursorX, cursorY, (int)type);
+         GC.KeepAlive(this);
+         return returnValue;
+      }
+
       public virtual void OnBeginShot()
       {
       }
@@ -659,6 +666,16 @@ namespace AutoCamLink
          this.Dispose(true);
          GC.SuppressFinalize(this);
          GC.KeepAlive(this);
+      }
+      private unsafe void dmm()
+      {
+         CameraOperationsNative *pCamOps = _pCamOps;
+
+         if (null != pCamOps) {
+            CameraOperationsNative.Destruct(pCamOps);
+            Module1.delete(pCamOps, 2488UL);
+            _pCamOps = null;
+         }
       }
       private unsafe CameraOperationsNative *_pCamOps;
    }
@@ -913,6 +930,17 @@ namespace AutoCamLink
 
       private IAppReceiver _mpAppReceiver;
       private IMenuProvider _mpMenus;
+
+      private unsafe void dmq()
+      {
+         RendererNative *pRenderer = _pRenderer;
+
+         if (null != pRenderer) {
+            RendererNative.Destruct(pRenderer);
+            Module1.delete(pRenderer, 248UL);
+            _pRenderer = null;
+         }
+      }
 
       protected virtual void Dispose(bool disposing)
       {

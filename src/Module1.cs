@@ -14,6 +14,22 @@ using AutoCam;
 using AutoCamLink;
 using Microsoft.VisualC;
 using ObjFile;
+using Vector2 = AutoCam.Vector2;
+using Vector3 = AutoCam.Vector3;
+using CameraParameters = AutoCam.CameraParameters;
+using DynamicIcon2D = AutoCam.DynamicIcon2D;
+using Story = AutoCam.Story;
+using Sequence = AutoCam.Sequence;
+using ShotSpecification = AutoCam.ShotSpecification;
+using ToolbarItem = AutoCam.ToolbarItem;
+using ViewCubeParameters = AutoCam.ViewCubeParameters;
+using NavigationBarObserver = AutoCamLink.NavigationBarObserver;
+using OperationObserver = AutoCamLink.OperationObserver;
+using RewindHistoryObserver = AutoCamLink.RewindHistoryObserver;
+using ShotEditor = AutoCamLink.ShotEditor;
+using SteeringWheelObserver = AutoCamLink.SteeringWheelObserver;
+using StoryboardObserver = AutoCamLink.StoryboardObserver;
+using ViewCubeObserver = AutoCamLink.ViewCubeObserver;
 
 internal partial class Module1
 {

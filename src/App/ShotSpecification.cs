@@ -19,7 +19,7 @@ namespace AutoCamLink
         public unsafe ShotSpecification()
         {
             _mpParent = null;
-            ST* pNative = (ST*)NativeHeap.New(320ul);
+            ST* pNative = (ST*)Module1.@new(320ul);
             bool constructed = false;
             ST* pSpec;
             try
@@ -31,7 +31,7 @@ namespace AutoCamLink
             {
                 if (!constructed)
                 {
-                    NativeHeap.Delete(pNative, 320ul);
+                    Module1.delete(pNative, 320ul);
                 }
             }
             _pSpec = pSpec;
@@ -41,7 +41,7 @@ namespace AutoCamLink
         public unsafe ShotSpecification(CameraParameters cameraParams)
         {
             _mpParent = null;
-            ST* pNative = (ST*)NativeHeap.New(320ul);
+            ST* pNative = (ST*)Module1.@new(320ul);
             bool constructed = false;
             ST* pSpec;
             try
@@ -53,7 +53,7 @@ namespace AutoCamLink
             {
                 if (!constructed)
                 {
-                    NativeHeap.Delete(pNative, 320ul);
+                    Module1.delete(pNative, 320ul);
                 }
             }
             _pSpec = pSpec;
@@ -105,7 +105,7 @@ namespace AutoCamLink
             {
                 rNative = _pSpec;
                 rNative->Dispose();
-                NativeHeap.Delete(rNative, 320ul);
+                Module1.delete(rNative, 320ul);
 
                 _pSpec = null;
             }
@@ -329,7 +329,7 @@ namespace AutoCamLink
                 {
                     rNative = _pElement;
                     ((AutoCam.CameraParameters*)rNative)->Dispose();
-                    NativeHeap.Delete(rNative, 192ul);
+                    Module1.delete(rNative, 192ul);
                     _pElement = null;
                 }
             }

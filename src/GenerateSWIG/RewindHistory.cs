@@ -31,7 +31,7 @@ namespace AutoCamLink
 		public unsafe RewindHistory()
 		{
 			this._mpParent = null;
-			AutoCam.RewindHistory* pNew = (AutoCam.RewindHistory*)NativeHeap.New(416ul);
+			AutoCam.RewindHistory* pNew = (AutoCam.RewindHistory*)Module1.@new(416ul);
 			bool constructed = false;
 			AutoCam.RewindHistory* pHistory;
 			try
@@ -43,7 +43,7 @@ namespace AutoCamLink
 			{
 				if (!constructed)
 				{
-					NativeHeap.Delete(pNew, 416ul);
+					Module1.delete(pNew, 416ul);
 				}
 			}
 			_pHistory = pHistory;
@@ -75,7 +75,7 @@ namespace AutoCamLink
 				{
 					AutoCam.RewindHistory* ptr = pHistory;
 					ptr->Destruct();
-					NativeHeap.Delete(ptr, 416ul);
+					Module1.delete(ptr, 416ul);
 					this._pHistory = null;
 				}
 			}

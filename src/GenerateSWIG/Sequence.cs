@@ -19,7 +19,7 @@ namespace AutoCamLink
 		public unsafe Sequence()
 		{
 			this._mpParent = null;
-			AutoCam.Sequence* pNew = (AutoCam.Sequence*)NativeHeap.New(56ul);
+			AutoCam.Sequence* pNew = (AutoCam.Sequence*)Module1.@new(56ul);
 			bool constructed = false;
 			AutoCam.Sequence* pSequence;
 			try
@@ -31,7 +31,7 @@ namespace AutoCamLink
 			{
 				if (!constructed)
 				{
-					NativeHeap.Delete(pNew, 56ul);
+					Module1.delete(pNew, 56ul);
 				}
 			}
 			_pSequence = pSequence;
@@ -73,7 +73,7 @@ namespace AutoCamLink
 				{
 					AutoCam.Sequence* ptr = pSequence;
 					ptr->Destruct();
-					NativeHeap.Delete(ptr, 56ul);
+					Module1.delete(ptr, 56ul);
 					this._pSequence = null;
 				}
 			}

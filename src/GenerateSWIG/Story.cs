@@ -21,7 +21,7 @@ namespace AutoCamLink
 		public unsafe Story()
 		{
 			this._pParent = null;
-			AutoCam.Story* pNew = (AutoCam.Story*)NativeHeap.New(56ul);
+			AutoCam.Story* pNew = (AutoCam.Story*)Module1.@new(56ul);
 			bool constructed = false;
 			AutoCam.Story* pStory;
 			try
@@ -33,7 +33,7 @@ namespace AutoCamLink
 			{
 				if (!constructed)
 				{
-					NativeHeap.Delete(pNew, 56ul);
+					Module1.delete(pNew, 56ul);
 				}
 			}
 			this._pStory = (this._pWritable = pStory);
@@ -95,7 +95,7 @@ namespace AutoCamLink
 				{
 					AutoCam.Story* ptr = pStory;
 					ptr->Destruct();
-					NativeHeap.Delete(ptr, 56ul);
+					Module1.delete(ptr, 56ul);
 					this._pStory = null;
 				}
 			}

@@ -1,0 +1,6 @@
+namespace AutoCamLink
+{
+	public enum eStringID_t
+	{
+	}
+}

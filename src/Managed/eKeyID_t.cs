@@ -1,0 +1,6 @@
+namespace AutoCamLink
+{
+	public enum eKeyID_t
+	{
+	}
+}
