@@ -1,7 +1,15 @@
 // Stand-in for the AutoCam engine (native C++, not to be had): the 3D mouse controller.
 namespace AutoCam
 {
-	public struct Cam3DController { }
+	public unsafe struct Cam3DController
+	{
+		// Set up by the ViewManager: Construct, SetAutoCam, SetRenderer, SetHistory; Destruct frees what it owns.
+		public Cam3DController* Construct() { fixed (Cam3DController* self = &this) return self; }
+		public void Destruct() { }
+		public void SetAutoCam(CameraOperations* ops) { }
+		public void SetRenderer(Renderer* renderer) { }
+		public void SetHistory(RewindHistory* history) { }
+	}
 
 	public struct Cam3DControllerParameters
 	{

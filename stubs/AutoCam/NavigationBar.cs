@@ -3,8 +3,17 @@ using System.Runtime.InteropServices;
 
 namespace AutoCam
 {
-	public struct NavigationBar
+	public unsafe struct NavigationBar
 	{
+		// Set up by the ViewManager: Construct, SetAutoCam, SetRenderer; Destruct frees what it owns.
+		public NavigationBar* Construct() { fixed (NavigationBar* self = &this) return self; }
+		public void Destruct() { }
+		public void SetAutoCam(CameraOperations* ops) { }
+		public void SetRenderer(Renderer* renderer) { }
+
+		// The tooltip of the toolbar item in the MouseOver state, else an empty string.
+		public std.NativeCharBuffer* GetTooltip() => null;
+
 		public enum Location { LinkedToViewCube }
 	}
 

@@ -4,7 +4,14 @@ using System.Runtime.InteropServices;
 namespace AutoCam
 {
 	[StructLayout(LayoutKind.Sequential, Size = 416)]
-	public struct RewindHistory { }
+	public unsafe struct RewindHistory
+	{
+		// Set up by the ViewManager: Construct, SetAutoCam, SetRenderer; Destruct frees what it owns.
+		public RewindHistory* Construct() { fixed (RewindHistory* self = &this) return self; }
+		public void Destruct() { }
+		public void SetAutoCam(CameraOperations* ops) { }
+		public void SetRenderer(Renderer* renderer) { }
+	}
 
 	public struct RewindHistoryObserver { }
 }

@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("ACLink")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+10e84e77103db89ddb0b4f5630fe463c2dcb12a3")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+49aed7f1cb5ce376b73f08355cad27cdadde82ca")]
 [assembly: System.Reflection.AssemblyProductAttribute("ACLink")]
 [assembly: System.Reflection.AssemblyTitleAttribute("ACLink")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]
