@@ -19,7 +19,7 @@ namespace AutoCamLink
       {
          _mpParent = null;
          _rNative = _makeVec();
-         AutoCam.Vector2 native = (AutoCam.Vector2)pt;
+         AutoCam.Vector2 native = pt is System.Drawing.Point p ? new AutoCam.Vector2 { x = p.X, y = p.Y } : (AutoCam.Vector2)pt;
          op_Assign(&native);
          GC.KeepAlive(this);
       }
@@ -426,7 +426,7 @@ namespace AutoCamLink
          {
             AutoCam.CameraParameters *pWrite = _pWritable;
 
-            return null != pWrite ? new Vector3(this, (AutoCam.Vector3*)pWrite) : new Vector3(this, (AutoCam.Vector3*)_pConst);
+            return null != pWrite ? new Vector3(this, (AutoCam.Vector3*)pWrite) : Vector3.FromConst(this, (AutoCam.Vector3*)_pConst);
          }
          set
          {
@@ -585,6 +585,17 @@ namespace AutoCamLink
          this.Dispose(true);
          GC.SuppressFinalize(this);
          GC.KeepAlive(this);
+      }
+      private unsafe void dmj()
+      {
+         AutoCam.OperationObserver *pObserver = _observerNative;
+
+         if (null != pObserver) {
+            if (null == _pParent) {
+               Module1.delete(pObserver, (ulong)sizeof(AutoCam.OperationObserver));
+            }
+            _observerNative = null;
+         }
       }
       private object _pParent;
 
@@ -821,6 +832,19 @@ namespace AutoCamLink
       private unsafe AutoCam.Icon2D *_pIcon;
       private unsafe AutoCam.Icon2D *_pConstIcon;
 
+      private unsafe void dmn()
+      {
+         AutoCam.Icon2D *pIcon = _pConstIcon;
+
+         if (null != pIcon) {
+            if (null == _pParent) {
+               Module1.delete(pIcon, (ulong)sizeof(AutoCam.Icon2D));
+            }
+            _pIcon = null;
+            _pConstIcon = null;
+         }
+      }
+
 
       protected virtual void Dispose(bool disposing)
       {
@@ -844,6 +868,13 @@ namespace AutoCamLink
    }
    public class DynamicIcon2D : Icon2D
    {
+      internal unsafe DynamicIcon2D(object parent, AutoCam.DynamicIcon2D *pIcon)
+         : base(parent, (AutoCam.Icon2D*)pIcon)
+      {
+         _pConstIcon = pIcon;
+         _pIcon = pIcon;
+      }
+
       [System.Runtime.CompilerServices.SpecialName]
       internal unsafe AutoCam.DynamicIcon2D *op_Implicit()
       {
@@ -965,6 +996,24 @@ namespace AutoCamLink
 
    public abstract partial class RewindHistoryObserver : IDisposable
    {
+      protected unsafe RewindHistoryObserver()
+      {
+         NativeRewindHistoryObserver *pObserver = (NativeRewindHistoryObserver*)(Module1.@new((ulong)sizeof(NativeRewindHistoryObserver)));
+         NativeHandle.Alloc(&pObserver->_handle, this);
+         _pObserver = pObserver;
+      }
+
+      private unsafe void dmr()
+      {
+         NativeRewindHistoryObserver *pObserver = _pObserver;
+
+         if (null != pObserver) {
+            Module1.FreeRewindHistoryHandle(&pObserver->_handle);
+            Module1.delete(pObserver, (ulong)sizeof(NativeRewindHistoryObserver));
+            _pObserver = null;
+         }
+      }
+
       public abstract void OnCurrentIndexChanged(int index);
 
 

@@ -74,6 +74,23 @@ namespace AutoCamLink
             ReleaseNative();
         }
 
+        // The native controller belongs to the ViewManager: this wrapper only lets it go.
+        private unsafe void ReleaseNative()
+        {
+            _pCam3DController = null;
+            _bIsDestroyed = true;
+        }
+
+        public unsafe SpaceMouseParameters Parameters
+        {
+            get
+            {
+                SpaceMouseParameters result = new SpaceMouseParameters(this, Module1.Controller_GetParameters(_pCam3DController));
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
         public unsafe RewindHistory History
         {
             get
@@ -193,10 +210,14 @@ namespace AutoCamLink
 
         public unsafe void GetTranslationMultipliers(SpaceMouseParameters.eNavigationMode_t mode, double* multipliers)
         {
+            Module1.ControllerParameters_GetTranslationMultipliers(Module1.Controller_GetParameters(_pCam3DController), (AutoCam.Cam3DControllerParameters.NavigationMode)mode, multipliers);
+            GC.KeepAlive(this);
         }
 
         public unsafe void GetRotationMultipliers(SpaceMouseParameters.eNavigationMode_t mode, double* multipliers)
         {
+            Module1.ControllerParameters_GetRotationMultipliers(Module1.Controller_GetParameters(_pCam3DController), (AutoCam.Cam3DControllerParameters.NavigationMode)mode, multipliers);
+            GC.KeepAlive(this);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -264,5 +264,39 @@ namespace AutoCamLink
         {
             this.DestroyObject();
         }
+
+        // The cube belongs to the ViewManager: the wrapper only lets go of it.
+        private void DestroyObject()
+        {
+            _bIsDestroyed = true;
+        }
+
+        private unsafe GVC _getClosestViewDirection()
+        {
+            GVC result = _pViewCube->ClosestViewDirection;
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        private unsafe GVC _getActivePartDirection()
+        {
+            GVC result = _pViewCube->ActivePartDirection;
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        private unsafe GVC _getGeometryPartDirection(int n)
+        {
+            GVC result = _pViewCube->GetGeometryPartDirection(n);
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        private unsafe int _getGeometryPartIndex(GVC d)
+        {
+            int result = _pViewCube->GetGeometryPartIndex(d);
+            GC.KeepAlive(this);
+            return result;
+        }
     }
 }

@@ -60,6 +60,28 @@ namespace AutoCamLink
         public abstract void OnDragBegin(eViewCubePart_t part);
         public abstract void OnDragEnd();
 
+        protected unsafe ViewCubeObserver()
+        {
+            _pObserver = (ViewCubeObserverNative*)Module1.@new((ulong)sizeof(ViewCubeObserverNative));
+            NativeHandle.Alloc(&_pObserver->_handle, this);
+        }
+
+        // Leaves the cube it observes, then frees the handle and the peer, once.
+        private unsafe void DestroyObject()
+        {
+            if (_pObserver != null)
+            {
+                VCO* native = (VCO*)_pObserver;
+                if (native->ViewCube != null)
+                {
+                    native->ViewCube->RemoveObserver(native);
+                }
+                Module1.FreeViewCubeObserverHandle(&_pObserver->_handle);
+                Module1.delete(_pObserver, (ulong)sizeof(ViewCubeObserverNative));
+                _pObserver = null;
+            }
+        }
+
         #region Operators
         internal static unsafe VCO* op_Implicit (ViewCubeObserver other)
         {

@@ -165,6 +165,33 @@ namespace AutoCamLink
 			}
 		}
 
+		public double y
+		{
+			get { return _rNative->y; }
+			set { nativeRef->y = value; }
+		}
+
+		public double z
+		{
+			get { return _rNative->z; }
+			set { nativeRef->z = value; }
+		}
+
+		public Geometry.Vertex ToVertex()
+		{
+			return new Geometry.Vertex(X, y, z);
+		}
+
+		public Geometry.Vector3D_double ToVector3DDouble()
+		{
+			return new Geometry.Vector3D_double(X, y, z);
+		}
+
+		internal AutoCam.Vector3* op_Implicit()
+		{
+			return _rNative;
+		}
+
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			ReleaseNative();

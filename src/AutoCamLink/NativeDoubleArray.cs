@@ -40,6 +40,20 @@ namespace AutoCamLink
 			}
 		}
 
+		public NativeDoubleArray op_Assign( NativeDoubleArray other )
+		{
+			Module1.memmove( _array, other._array, 24UL );
+			return this;
+		}
+
+		public NativeDoubleArray op_Assign( Geometry.Vector3D_double other )
+		{
+			_array[0] = other.X;
+			_array[1] = other.Y;
+			_array[2] = other.Z;
+			return this;
+		}
+
 		public NativeDoubleArray AssignFrom( Geometry.Vector3D_double other )
 		{
 			op_Assign( other );

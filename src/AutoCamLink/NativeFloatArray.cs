@@ -40,6 +40,20 @@ namespace AutoCamLink
 			}
 		}
 
+		public NativeFloatArray op_Assign( NativeFloatArray other )
+		{
+			Module1.memmove( _array, other._array, 12UL );
+			return this;
+		}
+
+		public NativeFloatArray op_Assign( Geometry.Vector3D other )
+		{
+			_array[0] = other.X;
+			_array[1] = other.Y;
+			_array[2] = other.Z;
+			return this;
+		}
+
 		public NativeFloatArray AssignFrom( Geometry.Vector3D other )
 		{
 			op_Assign( other );

@@ -31,6 +31,13 @@ namespace AutoCamLink
             dsu();
         }
 
+        // The native wheel belongs to the ViewManager: this wrapper only lets it go.
+        unsafe private void dsu()
+        {
+            _pWheel = null;
+            _bIsDestroyed = true;
+        }
+
         unsafe public void SetViewportSize(int viewportWidth, int viewportHeight)
         {
             if (viewportWidth != this._viewportWidth || viewportHeight != this._viewportHeight)

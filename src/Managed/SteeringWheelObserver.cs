@@ -6,6 +6,23 @@ namespace AutoCamLink
 {
     public abstract partial class SteeringWheelObserver : IDisposable
     {
+        unsafe protected SteeringWheelObserver()
+        {
+            _pObserver = (SteeringWheelObserverNative*)Module1.@new((ulong)sizeof(SteeringWheelObserverNative));
+            NativeHandle.Alloc(&_pObserver->_handle, this);
+        }
+
+        unsafe private void dsy()
+        {
+            if (_pObserver != null)
+            {
+                _pObserver->_native.Destruct();
+                Module1.FreeSteeringWheelObserverHandle(&_pObserver->_handle);
+                Module1.delete(_pObserver, (ulong)sizeof(SteeringWheelObserverNative));
+                _pObserver = null;
+            }
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {

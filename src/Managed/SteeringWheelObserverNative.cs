@@ -6,4 +6,14 @@ internal unsafe struct SteeringWheelObserverNative
 {
 	internal AutoCam.SteeringWheelObserver _native;
 	internal SteeringWheelHandle _handle;
+
+	internal static void OnActivated(AutoCam.SteeringWheelObserver* observer, int type)
+	{
+		Module1.GetSteeringWheelObserver(&((SteeringWheelObserverNative*)observer)->_handle).OnActivated((AutoCamLink.SteeringWheel.eWheelType_t)type);
+	}
+
+	internal static void OnClosed(AutoCam.SteeringWheelObserver* observer)
+	{
+		Module1.GetSteeringWheelObserver(&((SteeringWheelObserverNative*)observer)->_handle).OnClosed();
+	}
 }

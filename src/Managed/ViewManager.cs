@@ -7,6 +7,38 @@ namespace AutoCamLink
 {
     public partial class ViewManager : IDisposable
     {
+        public unsafe ViewManager(CameraOps autoCam, AcRenderer renderer)
+        {
+            AutoCam.ViewManager* pManager = (AutoCam.ViewManager*)Module1.@new((ulong)sizeof(AutoCam.ViewManager));
+            _pManager = pManager->Construct(autoCam.op_Implicit(), renderer.op_Implicit());
+            mTools = new Dictionary<NavigationBar.eNavBarItems_t, Tool>
+            {
+                { NavigationBar.eNavBarItems_t.Orbit, new OrbitTool(pManager->orbit) },
+                { NavigationBar.eNavBarItems_t.OrbitConstrained, new OrbitTool(pManager->constrainedOrbit) },
+                { NavigationBar.eNavBarItems_t.Pan, new PanTool(pManager->pan) },
+                { NavigationBar.eNavBarItems_t.Zoom, new ZoomTool(pManager->zoom) },
+                { NavigationBar.eNavBarItems_t.ZoomWindow, new RectZoomTool(pManager->rectZoom) },
+                { NavigationBar.eNavBarItems_t.Center, new CenterTool(pManager->center) },
+                { NavigationBar.eNavBarItems_t.ViewFace, new LookAtTool(pManager->lookAt) }
+            };
+        }
+
+        // Frees the engine once; the tools let go of their natives first, as the engine frees them.
+        private unsafe void dss()
+        {
+            if (!_bIsDestroyed)
+            {
+                _bIsDestroyed = true;
+                foreach (Tool tool in mTools.Values)
+                {
+                    tool.DisownNative();
+                }
+                _pManager->Destruct();
+                Module1.delete(_pManager, (ulong)sizeof(AutoCam.ViewManager));
+                _pManager = null;
+            }
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {

@@ -488,6 +488,20 @@ namespace AutoCamLink
 
 		[System.Runtime.CompilerServices.SpecialName]
 		internal static unsafe AutoCam.Cam3DControllerObserver* op_Implicit(SpaceMouseObserver other) => (AutoCam.Cam3DControllerObserver*)other._pObserver;
+		protected unsafe SpaceMouseObserver()
+		{
+			this._pObserver = (SpaceMouseObserverNative*)Module1.@new((ulong)sizeof(SpaceMouseObserverNative));
+			NativeHandle.Alloc(&this._pObserver->_handle, this);
+		}
+		private unsafe void drm()
+		{
+			if (this._pObserver != null) {
+				this._pObserver->_native.Destruct();
+				Module1.FreeSpaceMouseObserverHandle(&this._pObserver->_handle);
+				Module1.delete(this._pObserver, (ulong)sizeof(SpaceMouseObserverNative));
+				this._pObserver = null;
+			}
+		}
 		private void Destroy()
 		{
 			drm();
@@ -541,6 +555,16 @@ namespace AutoCamLink
 		}
 
 		protected unsafe AutoCam.Tool* BaseTool() => this._pNative;
+		private unsafe void dru()
+		{
+			AutoCam.Tool* pNative = this._pNative;
+			if (null != pNative) {
+				if (_bOwnsNative) {
+					AutoCam.Tool.Delete(pNative);
+				}
+				this._pNative = null;
+			}
+		}
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool disposing)
 		{
@@ -653,6 +677,10 @@ namespace AutoCamLink
 	public class LookMoveTool : LookTool
 	{
 		private unsafe AutoCam.LookMoveTool* Native2 => (AutoCam.LookMoveTool*)this.BaseTool();
+		internal unsafe LookMoveTool(AutoCam.LookMoveTool* pTool) : base((AutoCam.LookTool*)pTool)
+		{
+		}
+
 		public unsafe double SpeedFactor {
 			get {
 				double speedFactor = Module1.dhh((AutoCam.LookMoveTool*) this.BaseTool());
@@ -674,6 +702,10 @@ namespace AutoCamLink
 	public class LookAtTool : Tool
 	{
 		private unsafe AutoCam.LookAtTool* Native2 => (AutoCam.LookAtTool*)this.BaseTool();
+		internal unsafe LookAtTool(AutoCam.LookAtTool* pTool) : base((AutoCam.Tool*)pTool)
+		{
+		}
+
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected override void Dispose(bool disposing)
 		{
@@ -684,6 +716,10 @@ namespace AutoCamLink
 	public class OrbitTool : Tool
 	{
 		private unsafe AutoCam.OrbitTool* Native => (AutoCam.OrbitTool*)this.BaseTool();
+		internal unsafe OrbitTool(AutoCam.OrbitTool* pTool) : base((AutoCam.Tool*)pTool)
+		{
+		}
+
 		public unsafe bool PreserveSceneUp {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
@@ -706,6 +742,10 @@ namespace AutoCamLink
 
 	public class PanTool : Tool
 	{
+		internal unsafe PanTool(AutoCam.PanTool* pTool) : base((AutoCam.Tool*)pTool)
+		{
+		}
+
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected override void Dispose(bool disposing)
 		{
@@ -716,6 +756,10 @@ namespace AutoCamLink
 	public class WalkTool : Tool
 	{
 		private unsafe AutoCam.WalkTool* Native => (AutoCam.WalkTool*)this.BaseTool();
+		internal unsafe WalkTool(AutoCam.WalkTool* pTool) : base((AutoCam.Tool*)pTool)
+		{
+		}
+
 		public unsafe double RewindHistoryInterval {
 			get {
 				double interval = Module1.dhr((AutoCam.WalkTool*) this.BaseTool());
@@ -737,7 +781,7 @@ namespace AutoCamLink
 	public class ZoomTool : Tool
 	{
 		private unsafe AutoCam.ZoomTool* Native => (AutoCam.ZoomTool*)this.BaseTool();
-		protected unsafe ZoomTool(AutoCam.ZoomTool* pTool) : base((AutoCam.Tool*)pTool)
+		protected internal unsafe ZoomTool(AutoCam.ZoomTool* pTool) : base((AutoCam.Tool*)pTool)
 		{
 		}
 
@@ -790,6 +834,10 @@ namespace AutoCamLink
 	public class MouseWheelZoomTool : ZoomTool
 	{
 		private unsafe AutoCam.MouseWheelZoomTool* Native2 => (AutoCam.MouseWheelZoomTool*)this.BaseTool();
+		internal unsafe MouseWheelZoomTool(AutoCam.MouseWheelZoomTool* pTool) : base((AutoCam.ZoomTool*)pTool)
+		{
+		}
+
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected override void Dispose(bool disposing)
 		{
@@ -799,6 +847,10 @@ namespace AutoCamLink
 
 	public class RectZoomTool : ZoomTool
 	{
+		internal unsafe RectZoomTool(AutoCam.RectZoomTool* pTool) : base((AutoCam.ZoomTool*)pTool)
+		{
+		}
+
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected override void Dispose(bool disposing)
 		{
@@ -809,7 +861,7 @@ namespace AutoCamLink
 	public class CenterTool : Tool
 	{
 		private unsafe AutoCam.CenterTool* Native => (AutoCam.CenterTool*)this.BaseTool();
-		protected unsafe CenterTool(AutoCam.CenterTool* pTool) : base((AutoCam.Tool*)pTool)
+		protected internal unsafe CenterTool(AutoCam.CenterTool* pTool) : base((AutoCam.Tool*)pTool)
 		{
 		}
 

@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("ACLink")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+db7a602e5ea54f482ec46f7e5e1091dfcbdc4601")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+61926bd63bc789699ec68631a70ce5c35c8caae2")]
 [assembly: System.Reflection.AssemblyProductAttribute("ACLink")]
 [assembly: System.Reflection.AssemblyTitleAttribute("ACLink")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]
