@@ -62,9 +62,25 @@ internal unsafe partial class Module1
 		throw new ArgumentOutOfRangeException("count", "vector too long");
 	}
 
+	// Copies count bytes; the two ranges may overlap.
 	internal static void* memmove(void* destination, void* source, ulong count)
 	{
-		Buffer.MemoryCopy(source, destination, count, count);
+		byte* to = (byte*)destination;
+		byte* from = (byte*)source;
+		if (to > from)
+		{
+			for (ulong i = count; i-- > 0;)
+			{
+				to[i] = from[i];
+			}
+		}
+		else
+		{
+			for (ulong i = 0; i < count; i++)
+			{
+				to[i] = from[i];
+			}
+		}
 		return destination;
 	}
 
