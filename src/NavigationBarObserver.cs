@@ -8,6 +8,29 @@ namespace AutoCamLink
     {
         private unsafe NavBarObserverNative* _pNative;
 
+        protected unsafe NavigationBarObserver()
+        {
+            _pNative = (NavBarObserverNative*)Module1.@new((ulong)sizeof(NavBarObserverNative));
+            NativeHandle.Alloc(&_pNative->_handle, this);
+        }
+
+        // Leaves the bar it was added to, then frees the peer and its handle.
+        private unsafe void ReleaseNative()
+        {
+            if (_pNative == null)
+            {
+                return;
+            }
+            AutoCam.NavigationBar* pOwner = Module1.NavigationBarObserver_GetOwner((AutoCam.NavigationBarObserver*)_pNative);
+            if (pOwner != null)
+            {
+                Module1.NavigationBar_RemoveObserver(pOwner, (AutoCam.NavigationBarObserver*)_pNative);
+            }
+            Module1.FreeNavigationBarHandle(&_pNative->_handle);
+            Module1.delete(_pNative, (ulong)sizeof(NavBarObserverNative));
+            _pNative = null;
+        }
+
         public abstract void OnButtonClicked(NavigationBar.eNavBarItems_t tag);
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -80,6 +80,16 @@ namespace AutoCamLink
             return other._pNavBar;
         }
 
+        private unsafe void ReleaseNative()
+        {
+            if (_pOwner == null && _pNavBar != null)
+            {
+                _pNavBar->Destruct();
+                Module1.delete(_pNavBar, (ulong)sizeof(AutoCam.NavigationBar));
+                _pNavBar = null;
+            }
+        }
+
         private void ReleaseOnFinalize()
         {
             ReleaseNative();

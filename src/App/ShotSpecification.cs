@@ -238,13 +238,13 @@ namespace AutoCamLink
         {
             set
             {
-                _pSpec->ShotType = (ST.ShotType)(value);
+                _pSpec->ShotType = (AutoCam.ShotType)(value);
                 GC.KeepAlive(this);
                 return;
             }
             get
             {
-                ST.ShotType result = _pSpec->ShotType;
+                AutoCam.ShotType result = _pSpec->ShotType;
                 GC.KeepAlive(this);
                 return (eShotType_t)(result);
             }
@@ -269,13 +269,13 @@ namespace AutoCamLink
         {
             set
             {
-                _pSpec->TransitionType = (ST.TransitionType)(value);
+                _pSpec->TransitionType = (AutoCam.TransitionType)(value);
                 GC.KeepAlive(this);
                 return;
             }
             get
             {
-                ST.TransitionType result = _pSpec->TransitionType;
+                AutoCam.TransitionType result = _pSpec->TransitionType;
                 GC.KeepAlive(this);
                 return (eTransitionType_t)(result);
             }
@@ -316,6 +316,12 @@ namespace AutoCamLink
         public partial class RecordedElement : IDisposable
         {
             private unsafe ST.RecordedElement *_pElement;
+
+            internal unsafe RecordedElement(ST.RecordedElement* other)
+            {
+                _pElement = (ST.RecordedElement*)Module1.@new(192ul);
+                *_pElement = *other;
+            }
 
             internal unsafe ST.RecordedElement* op_Implicit()
             {

@@ -10,6 +10,27 @@ namespace AutoCamLink
     {
         unsafe StoryboardObserverNative *_pObserver;
 
+        protected unsafe StoryboardObserver()
+        {
+            _pObserver = (StoryboardObserverNative*)Module1.@new((ulong)sizeof(StoryboardObserverNative));
+            NativeHandle.Alloc(&_pObserver->_handle, this);
+        }
+
+        private unsafe void DestroyObject()
+        {
+            if (_pObserver != null)
+            {
+                ST* pStoryboard = _pObserver->_native.Storyboard;
+                if (pStoryboard != null)
+                {
+                    pStoryboard->RemoveObserver(&_pObserver->_native);
+                }
+                Module1.FreeStoryboardObserverHandle(&_pObserver->_handle);
+                Module1.delete(_pObserver, (ulong)sizeof(StoryboardObserverNative));
+                _pObserver = null;
+            }
+        }
+
         public abstract void OnOpened(Storyboard.eMode_t mode);
         public abstract void OnClosed();
         public abstract void OnModeChanged(Storyboard.eMode_t mode);

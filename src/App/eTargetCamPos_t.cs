@@ -2,5 +2,8 @@ namespace AutoCamLink
 {
 	public enum eTargetCamPos_t
 	{
+		Start,
+		Middle,
+		End
 	}
 }

@@ -72,6 +72,56 @@ namespace AutoCamLink
 			}
 		}
 
+		// One cursor per engine cursor id, loaded when first shown.
+		private void InitCursorNames()
+		{
+			m_cursors = new Cursor[Enum.GetValues(typeof(eCursorID_t)).Length];
+		}
+
+		// One texture per navigation bar item tag (the items' texture ids index it).
+		private void InitTextureNames()
+		{
+			m_textureBitmaps = new Bitmap[Enum.GetValues(typeof(NavigationBar.eNavBarItems_t)).Length];
+		}
+
+		// One GL model, the ViewCube's, not built yet.
+		private void InitModelNames()
+		{
+			m_GLModels = new int[1];
+		}
+
+		// No resource library ships: it stays unloaded.
+		private void LoadResourceLibrary()
+		{
+			m_hInstResource = IntPtr.Zero;
+		}
+
+		private void Cleanup()
+		{
+			FreeResourceLibrary();
+			foreach (IntPtr text in m_overiddenStrings.Values)
+			{
+				Marshal.FreeHGlobal(text);
+			}
+			m_overiddenStrings.Clear();
+			foreach (Cursor cursor in m_cursors)
+			{
+				cursor?.Dispose();
+			}
+			foreach (Bitmap bitmap in m_textureBitmaps)
+			{
+				bitmap?.Dispose();
+			}
+			m_resourceManager.ReleaseAllResources();
+		}
+
+		// The engine's string lookup: the text that overrides idString, else null.
+		internal static string GetOverriddenString(eStringID_t idString)
+		{
+			IntPtr text;
+			return gInstance != null && gInstance.m_overiddenStrings.TryGetValue(idString, out text) ? Marshal.PtrToStringAuto(text) : null;
+		}
+
 		public void SetManagedString(eStringID_t idString, string stringName)
 		{
 			if (!m_overiddenStrings.ContainsKey(idString))

@@ -30,11 +30,22 @@ namespace AutoCamLink
 			}
 		}
 
+		internal AutoCam.Storyboard* op_Implicit()
+		{
+			return this._pBoard;
+		}
+
 		internal Storyboard(object parent, AutoCam.Storyboard* pBoard)
 		{
 			_pParent = parent;
 			_pBoard = pBoard;
 			_bIsDestroyed = true;
+		}
+
+		// The native storyboard belongs to the ViewManager: the wrapper only lets go of it.
+		private void Cleanup()
+		{
+			_pBoard = null;
 		}
 
 		protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
@@ -128,6 +139,7 @@ namespace AutoCamLink
 		{
 			get
 			{
+				_pCamera = CameraOperationsNative.Ops(_pBoard->GetAutoCam());
 				return _pCamera;
 			}
 		}

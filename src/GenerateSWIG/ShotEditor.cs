@@ -12,6 +12,24 @@ namespace AutoCamLink
 	{
 		private unsafe ShotEditorNative* _pEditor;
 
+		protected unsafe ShotEditor()
+		{
+			this._pEditor = (ShotEditorNative*)Module1.@new((ulong)sizeof(ShotEditorNative));
+			NativeHandle.Alloc(&this._pEditor->_handle, this);
+		}
+
+		private unsafe void DestroyInternal()
+		{
+			ShotEditorNative* pEditor = this._pEditor;
+			if (pEditor != null)
+			{
+				pEditor->_native.Detach();
+				Module1.FreeShotEditorHandle(&pEditor->_handle);
+				Module1.delete(pEditor, (ulong)sizeof(ShotEditorNative));
+				this._pEditor = null;
+			}
+		}
+
 		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 		protected abstract bool SetVisible([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)] bool visible);
 

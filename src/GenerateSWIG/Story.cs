@@ -46,6 +46,11 @@ namespace AutoCamLink
 			this._pWritable = writable ? pStory : null;
 		}
 
+		internal unsafe Story(object parent, AutoCam.Story* pStory)
+			: this(parent, pStory, true)
+		{
+		}
+
 		internal unsafe AutoCam.Story* op_Implicit()
 		{
 			return this._pStory;

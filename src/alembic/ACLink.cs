@@ -39,6 +39,9 @@ namespace AutoCamLink
 				this._pNative = pNative;
 				this._pOwner = pOwner;
 				_pLst = new System.Collections.Generic.List<ToolbarItem>();
+				for (ulong index = 0; index < Module1.ddf(pNative); index++) {
+					_pLst.Add(new ToolbarItem(this, Module1.ddg(pNative, index)));
+				}
 			}
 			private unsafe void ReleaseNative()
 			{
@@ -323,6 +326,17 @@ namespace AutoCamLink
 		{
 			this._pNative = pNative;
 			this._pOwner = pOwner;
+		}
+		private unsafe void dpv()
+		{
+			if (null == this._pOwner) {
+				AutoCam.Toolbar* pNative = this._pNative;
+				if (pNative != null) {
+					pNative->Destruct();
+					Module1.delete((void*)pNative, (ulong)sizeof(AutoCam.Toolbar));
+					this._pNative = null;
+				}
+			}
 		}
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool disposing)

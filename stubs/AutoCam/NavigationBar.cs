@@ -27,21 +27,21 @@ namespace AutoCam
 		{
 			toolbar = ((Toolbar*)Module1.@new((ulong)sizeof(Toolbar)))->Construct();
 			ToolbarItem.List* items = &toolbar->items;
-			items->Append(ToolbarItem.New(NavBarItem.Close, ToolbarItem.Type.CloseButton, StringID.Close));
-			items->Append(ToolbarItem.New(NavBarItem.FullNavigationWheel, ToolbarItem.Type.PushButton, StringID.FullNavigationWheel));
-			items->Append(ToolbarItem.New(NavBarItem.Pan, ToolbarItem.Type.PushButton, StringID.Pan));
-			ToolbarItem* zoom = ToolbarItem.New(NavBarItem.Zoom, ToolbarItem.Type.SplitButton, StringID.Zoom);
-			zoom->flyoutItems.Append(ToolbarItem.New(NavBarItem.Zoom, ToolbarItem.Type.PushButton, StringID.Zoom));
-			zoom->flyoutItems.Append(ToolbarItem.New(NavBarItem.ZoomWindow, ToolbarItem.Type.PushButton, StringID.ZoomWindow));
-			zoom->flyoutItems.Append(ToolbarItem.New(NavBarItem.ZoomFitAll, ToolbarItem.Type.PushButton, StringID.ZoomFitAll));
-			zoom->flyoutItems.Append(ToolbarItem.New(NavBarItem.ZoomSelected, ToolbarItem.Type.PushButton, StringID.ZoomSelected));
+			items->Append(toolbar->NewItem(NavBarItem.Close, ToolbarItem.Type.CloseButton, StringID.Close));
+			items->Append(toolbar->NewItem(NavBarItem.FullNavigationWheel, ToolbarItem.Type.PushButton, StringID.FullNavigationWheel));
+			items->Append(toolbar->NewItem(NavBarItem.Pan, ToolbarItem.Type.PushButton, StringID.Pan));
+			ToolbarItem* zoom = toolbar->NewItem(NavBarItem.Zoom, ToolbarItem.Type.SplitButton, StringID.Zoom);
+			zoom->flyoutItems.Append(toolbar->NewItem(NavBarItem.Zoom, ToolbarItem.Type.PushButton, StringID.Zoom));
+			zoom->flyoutItems.Append(toolbar->NewItem(NavBarItem.ZoomWindow, ToolbarItem.Type.PushButton, StringID.ZoomWindow));
+			zoom->flyoutItems.Append(toolbar->NewItem(NavBarItem.ZoomFitAll, ToolbarItem.Type.PushButton, StringID.ZoomFitAll));
+			zoom->flyoutItems.Append(toolbar->NewItem(NavBarItem.ZoomSelected, ToolbarItem.Type.PushButton, StringID.ZoomSelected));
 			items->Append(zoom);
-			ToolbarItem* orbit = ToolbarItem.New(NavBarItem.Orbit, ToolbarItem.Type.SplitButton, StringID.Orbit);
-			orbit->flyoutItems.Append(ToolbarItem.New(NavBarItem.Orbit, ToolbarItem.Type.PushButton, StringID.Orbit));
-			orbit->flyoutItems.Append(ToolbarItem.New(NavBarItem.OrbitConstrained, ToolbarItem.Type.PushButton, StringID.OrbitConstrained));
+			ToolbarItem* orbit = toolbar->NewItem(NavBarItem.Orbit, ToolbarItem.Type.SplitButton, StringID.Orbit);
+			orbit->flyoutItems.Append(toolbar->NewItem(NavBarItem.Orbit, ToolbarItem.Type.PushButton, StringID.Orbit));
+			orbit->flyoutItems.Append(toolbar->NewItem(NavBarItem.OrbitConstrained, ToolbarItem.Type.PushButton, StringID.OrbitConstrained));
 			items->Append(orbit);
-			items->Append(ToolbarItem.New(NavBarItem.ShowMotion, ToolbarItem.Type.PushButton, StringID.ShowMotion));
-			items->Append(ToolbarItem.New(NavBarItem.Customize, ToolbarItem.Type.CustomizeButton, StringID.Customize));
+			items->Append(toolbar->NewItem(NavBarItem.ShowMotion, ToolbarItem.Type.PushButton, StringID.ShowMotion));
+			items->Append(toolbar->NewItem(NavBarItem.Customize, ToolbarItem.Type.CustomizeButton, StringID.Customize));
 			toolbar->position = Toolbar.Position.RightEdge;
 			return Self;
 		}
@@ -142,6 +142,7 @@ namespace AutoCam
 	public unsafe struct Toolbar
 	{
 		internal ToolbarItem.List items;
+		internal std.PointerVector created;
 		internal CameraOperations* ops;
 		internal Renderer* renderer;
 		internal int viewportWidth, viewportHeight, borderWidth, padding;
@@ -160,7 +161,32 @@ namespace AutoCam
 			fixed (Toolbar* self = &this) return self;
 		}
 
-		public void Destruct() => items.Destruct();
+		// Frees every item it made (wherever the host moved them), then its list.
+		public void Destruct()
+		{
+			for (ulong i = 0; i < created.Count; i++)
+			{
+				((ToolbarItem*)created[i])->Destruct();
+				Module1.delete(created[i], (ulong)sizeof(ToolbarItem));
+			}
+			created.Free();
+			items.Destruct();
+		}
+
+		// An enabled item of the common size whose icon is the texture of its tag (ACResource's texture table).
+		internal ToolbarItem* NewItem(NavBarItem tag, ToolbarItem.Type type, StringID stringId)
+		{
+			var item = (ToolbarItem*)Module1.@new((ulong)sizeof(ToolbarItem));
+			item->width = item->height = AutoCamLink.NavigationBar.COMMON_ITEM_WIDTH;
+			item->tag = (int)tag;
+			item->type = type;
+			item->state = ToolbarItem.State.Enabled;
+			item->enabled = true;
+			item->stringId = stringId;
+			item->icon.textureId = (uint)Array.IndexOf(Enum.GetValues(typeof(NavBarItem)), tag);
+			created.Add(item);
+			return item;
+		}
 
 		public void SetAutoCam(CameraOperations* ops) => this.ops = ops;
 		public void SetRenderer(Renderer* renderer) => this.renderer = renderer;
@@ -247,20 +273,6 @@ namespace AutoCam
 		internal List flyoutItems;
 		internal std.NativeCharBuffer toolTip;
 
-		// An enabled item of the common size whose icon is the texture of its tag (ACResource's texture table).
-		internal static ToolbarItem* New(NavBarItem tag, Type type, StringID stringId)
-		{
-			var item = (ToolbarItem*)Module1.@new((ulong)sizeof(ToolbarItem));
-			item->width = item->height = AutoCamLink.NavigationBar.COMMON_ITEM_WIDTH;
-			item->tag = (int)tag;
-			item->type = type;
-			item->state = State.Enabled;
-			item->enabled = true;
-			item->stringId = stringId;
-			item->icon.textureId = (uint)Array.IndexOf(Enum.GetValues(typeof(NavBarItem)), tag);
-			return item;
-		}
-
 		public void Destruct()
 		{
 			flyoutItems.Destruct();
@@ -288,7 +300,7 @@ namespace AutoCam
 		public enum Type { PushButton, SplitButton, FlyoutButton, CloseButton, CustomizeButton, GripHandle, MoreButton, Separator }
 		public enum State { Disabled, Enabled, Selected, MouseOver, MouseOverFlyout, MouseDown, MouseDownFlyout }
 
-		// A list of items: a native vector of item pointers; the list owns them.
+		// A list of items: a native vector of item pointers.
 		[StructLayout(LayoutKind.Sequential, Size = 24)]
 		public struct List
 		{
@@ -315,16 +327,8 @@ namespace AutoCam
 				return null;
 			}
 
-			// Frees the items that are in the list, then the list.
-			public void Destruct()
-			{
-				for (ulong i = 0; i < items.Count; i++)
-				{
-					GetAt(i)->Destruct();
-					Module1.delete(GetAt(i), (ulong)sizeof(ToolbarItem));
-				}
-				items.Free();
-			}
+			// Frees the list (the toolbar that made the items frees them).
+			public void Destruct() => items.Free();
 		}
 	}
 
