@@ -72,7 +72,7 @@ namespace AutoCamLink
 			}
 		}
 
-		// One cursor per engine cursor id, loaded when first shown.
+		// One cursor per engine cursor id; no cursor resources ship, so none is loaded.
 		private void InitCursorNames()
 		{
 			m_cursors = new Cursor[Enum.GetValues(typeof(eCursorID_t)).Length];
