@@ -1008,6 +1008,10 @@ namespace AutoCamLink
          NativeRewindHistoryObserver *pObserver = _pObserver;
 
          if (null != pObserver) {
+            AutoCam.RewindHistoryObserver *native = (AutoCam.RewindHistoryObserver*)pObserver;
+            if (null != native->History) {
+               native->History->RemoveObserver(native);
+            }
             Module1.FreeRewindHistoryHandle(&pObserver->_handle);
             Module1.delete(pObserver, (ulong)sizeof(NativeRewindHistoryObserver));
             _pObserver = null;

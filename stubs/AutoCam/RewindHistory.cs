@@ -36,6 +36,10 @@ namespace AutoCam
 		{
 			ClearElements();
 			elements.Free();
+			for (ulong i = 0; i < observers.Count; i++)
+			{
+				Observer(i)->History = null;
+			}
 			observers.Free();
 		}
 
@@ -60,10 +64,17 @@ namespace AutoCam
 				return false;
 			}
 			observers.Add(observer);
+			fixed (RewindHistory* self = &this) observer->History = self;
 			return true;
 		}
 
-		public void RemoveObserver(RewindHistoryObserver* observer) => observers.Remove(observer);
+		public void RemoveObserver(RewindHistoryObserver* observer)
+		{
+			if (observers.Remove(observer))
+			{
+				observer->History = null;
+			}
+		}
 
 		// Appends a copy of camera and makes it the current element.
 		public int AddHistoryElement(CameraParameters* camera, void* thumbnail)
@@ -264,7 +275,7 @@ namespace AutoCam
 			}
 			double position = openIndex + (location->x - anchor.x) / (ThumbnailSize + ThumbnailGapSize) + 0.5;
 			int index = (int)Math.Max(0, Math.Min(Math.Floor(position), ElementCount - 1));
-			weight = position - index;
+			weight = Math.Max(0, Math.Min(position - index, 1));
 			SetCurrentElementIndex(index);
 			for (ulong i = 0; i < observers.Count; i++)
 			{
@@ -282,5 +293,9 @@ namespace AutoCam
 		}
 	}
 
-	public struct RewindHistoryObserver { }
+	// Its history is set by RewindHistory.AddObserver and cleared by RemoveObserver.
+	public unsafe struct RewindHistoryObserver
+	{
+		public RewindHistory* History;
+	}
 }

@@ -62,6 +62,24 @@ namespace ACLink.Tests
 		}
 
 		[Fact]
+		public void ADisposedObserverLeavesItsHistory()
+		{
+			using (var host = new TestHost())
+			using (var kept = new Recorder())
+			{
+				RewindHistory history = host.Manager.RewindHistory_P;
+				var disposed = new Recorder();
+				history.AddObserver(kept);
+				history.AddObserver(disposed);
+				disposed.Dispose();
+				history.AddHistoryElement(TestHost.CameraAt(1, 0, 0));
+				history.AddHistoryElement(TestHost.CameraAt(2, 0, 0));
+				Assert.Equal(new[] { "added 0 1", "current 0", "added 1 2", "current 1" }, kept.Log);
+				Assert.Empty(disposed.Log);
+			}
+		}
+
+		[Fact]
 		public void RecordOpensWithAnElementAndCloses()
 		{
 			using (var history = new RewindHistory())
@@ -118,9 +136,13 @@ namespace ACLink.Tests
 				// Past either end: the end element.
 				history.SlideTimeline(new Point(0, 20));
 				Assert.Equal(0, history.GetCurrentElementIndex());
+				Assert.Equal("slide 0 0", observer.Log[4]);
 				history.SlideTimeline(new Point(1000, 20));
 				Assert.Equal(2, history.GetCurrentElementIndex());
 				Assert.Equal(3, host.Camera.eye.X);
+				Assert.Equal("slide 2 1", observer.Log[6]);
+				Assert.True(history.GetInterpolatedCamera(between));
+				Assert.InRange(between.eye.X, 2, 3);
 
 				history.CloseTimeline(new Point(1000, 20));
 				Assert.False(history.IsTimelineOpen);
