@@ -62,17 +62,10 @@ namespace AutoCam
 		public void SetRenderer(Renderer* renderer) { this.renderer = renderer; toolbar->SetRenderer(renderer); }
 		public Toolbar* GetToolbar() => toolbar;
 
-		// The tooltip of the toolbar item in the MouseOver state, else an empty string.
+		// The tooltip of the shown item under the host's mouse, else an empty string.
 		public std.NativeCharBuffer* GetTooltip()
 		{
-			ToolbarItem* over = null;
-			for (ulong i = 0; i < toolbar->items.Count(); i++)
-			{
-				if (toolbar->items.GetAt(i)->state == ToolbarItem.State.MouseOver)
-				{
-					over = toolbar->items.GetAt(i);
-				}
-			}
+			ToolbarItem* over = renderer == null ? null : toolbar->ItemAt(renderer->Callbacks.MouseX, renderer->Callbacks.MouseY);
 			fixed (std.NativeCharBuffer* text = &tooltip)
 			{
 				text->Assign(over == null ? "" : Strings.Get(over->stringId));

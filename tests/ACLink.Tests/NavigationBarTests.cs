@@ -218,15 +218,20 @@ namespace ACLink.Tests
 				resource.SetManagedString(eStringID_t.ShowMotion, "Later");
 				Assert.Equal("Motion", bar.GetItemToolTip(Item.ShowMotion));
 
-				var item = bar.Toolbar_P.Items.GetAt(5);
-				item.State = ToolbarItem.eState_t.MouseOver;
-				AutoCam.NavigationBar* native = NavigationBar.op_Implicit(bar);
-				Assert.Equal("Motion", native->GetTooltip()->ToString());
+				// The tooltip is that of the item under the host's mouse (items 28 high from y 1).
+				host.MouseX = 785;
+				host.MouseY = 150; // ShowMotion
+				Assert.Equal("Motion", host.Manager.GetTooltip());
+				resource.SetManagedString(eStringID_t.Pan, "Slide");
+				host.MouseY = 70; // Pan
+				Assert.Equal("Slide", host.Manager.GetTooltip());
+				host.MouseX = 700; // off the bar
+				Assert.Equal("", host.Manager.GetTooltip());
 
 				resource.Dispose();
 				Assert.Equal("ShowMotion", bar.GetItemToolTip(Item.ShowMotion));
-				item.State = ToolbarItem.eState_t.Enabled;
-				Assert.Equal("", native->GetTooltip()->ToString());
+				host.MouseX = 785;
+				Assert.Equal("Pan", host.Manager.GetTooltip());
 			}
 		}
 	}
