@@ -55,15 +55,23 @@ static class Program
 			ShotSpecification second = storyboard.CreateShot(sequence);
 			Console.WriteLine($"Story: {story.Name}, {sequence.Name} with {sequence.ShotCount} shots");
 
+			// Played to the end: the host asks each frame whether it goes on, and keeps each shot's camera.
 			RewindHistory history = manager.RewindHistory_P;
+			first.Duration = second.Duration = 0.2;
+			CameraParameters seen = host.Camera;
 			Console.WriteLine($"Playing the story: {storyboard.PlaybackStory(story)}");
-			foreach (ShotSpecification shot in new[] { first, second })
+			int begun = 0;
+			while (storyboard.IsPlayingBack)
 			{
-				storyboard.PlaybackSingleShot(shot);
-				Console.WriteLine($"{shot.Name} put the host camera at {host.Eye()}");
-				history.AddHistoryElement(host.Camera);
+				if (host.Camera != seen) // each shot as it begins puts its camera on the host
+				{
+					seen = host.Camera;
+					Console.WriteLine($"{new[] { first, second }[begun++].Name} put the host camera at {host.Eye()}");
+					history.AddHistoryElement(host.Camera);
+				}
+				System.Threading.Thread.Sleep(10);
 			}
-			storyboard.StopPlayback();
+			Console.WriteLine("The story has ended");
 
 			// Back one step in the rewind history.
 			history.SetCurrentElementIndex(history.ElementCount - 2);

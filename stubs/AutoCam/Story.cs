@@ -92,10 +92,10 @@ namespace AutoCam
 			return null;
 		}
 
-		// The first shot of the first sequence that has one, or null.
-		internal ShotSpecification* FirstShot()
+		// The first shot of the first sequence (after "after", if given) that has one, or null.
+		internal ShotSpecification* FirstShot(Sequence* after = null)
 		{
-			for (ulong i = 0; i < _sequences.Count; i++)
+			for (ulong i = (ulong)(_sequences.IndexOf(after) + 1); i < _sequences.Count; i++)
 			{
 				if (!((Sequence*)_sequences[i])->IsEmpty)
 				{

@@ -1,4 +1,6 @@
 // Stand-in for the AutoCam engine (native C++, not to be had): the ShowMotion storyboard.
+using System.Diagnostics;
+
 namespace AutoCam
 {
 	// Holds the current story (owned), the observers, the shot editor and the playback state.
@@ -12,9 +14,12 @@ namespace AutoCam
 		private ShotSpecification* _editedShot;
 		private ShotSpecification* _currentShot;
 		private ShotSpecification* _menuShot;
+		private Story* _playedStory;
+		private Sequence* _playedSequence;
+		private long _shotBegan, _pausedAt;
 		private std.NativeCharBuffer _tooltip;
 		private Mode _mode;
-		private bool _visible, _playing, _paused, _previewing, _recording;
+		private bool _visible, _playing, _paused, _previewing, _looped, _recording;
 		private int _x, _y, _width, _height;
 
 		private Storyboard* Self
@@ -182,9 +187,16 @@ namespace AutoCam
 		public DynamicIcon2D* GetThumbnail(ShotSpecification* shot) => shot->Thumbnail();
 		public void RefreshThumbnail(Sequence* sequence, ShotSpecification* shot) => shot->Thumbnail();
 
-		// Playback
-		public bool IsPlayingBack => _playing;
-		public bool IsPreviewing => _previewing;
+		// Playback: asking whether it goes on first catches up with the time that has passed.
+		public bool IsPlayingBack
+		{
+			get { CatchUp(); return _playing; }
+		}
+
+		public bool IsPreviewing
+		{
+			get { CatchUp(); return _previewing; }
+		}
 
 		public bool PlaybackStory(Story* story)
 		{
@@ -193,11 +205,12 @@ namespace AutoCam
 			{
 				return false;
 			}
+			bool played = Play(shot, false, story, null, false);
 			for (ulong i = 0; i < _observers.Count; i++)
 			{
 				StoryboardObserverNative.OnPlaybackStory((StoryboardObserver*)_observers[i], story);
 			}
-			return Play(shot, false);
+			return played;
 		}
 
 		public bool PlaybackSequence(Sequence* sequence)
@@ -206,33 +219,79 @@ namespace AutoCam
 			{
 				return false;
 			}
+			bool played = Play(sequence->GetFirstShot(), false, null, sequence, false);
 			for (ulong i = 0; i < _observers.Count; i++)
 			{
 				StoryboardObserverNative.OnPlaybackSequence((StoryboardObserver*)_observers[i], sequence);
 			}
-			return Play(sequence->GetFirstShot(), false);
+			return played;
 		}
 
 		public bool PlaybackSingleShot(ShotSpecification* shot)
 		{
+			bool played = Play(shot, false, null, null, false);
 			for (ulong i = 0; i < _observers.Count; i++)
 			{
 				StoryboardObserverNative.OnPlaybackSingleShot((StoryboardObserver*)_observers[i], shot);
 			}
-			return Play(shot, false);
+			return played;
 		}
 
 		public bool PreviewShot(ShotSpecification* shot, bool looped)
 		{
+			bool played = Play(shot, true, null, null, looped);
 			for (ulong i = 0; i < _observers.Count; i++)
 			{
 				StoryboardObserverNative.OnPreviewShot((StoryboardObserver*)_observers[i], shot, looped);
 			}
-			return Play(shot, true);
+			return played;
 		}
 
-		// Ends the shot in play, if any, and begins shot: its camera goes on the host.
-		private bool Play(ShotSpecification* shot, bool preview)
+		// Ends each shot that has run for its Duration and begins the next, shot by shot;
+		// after the last, playback stops. A looped preview begins its shot again.
+		private void CatchUp()
+		{
+			while (_currentShot != null && !_paused)
+			{
+				long end = _shotBegan + (long)(_currentShot->Duration * Stopwatch.Frequency);
+				if (Stopwatch.GetTimestamp() < end)
+				{
+					return;
+				}
+				if (_looped)
+				{
+					Play(_currentShot, true, null, null, true);
+					return;
+				}
+				ShotSpecification* next = NextShot();
+				if (next == null)
+				{
+					StopPlayback();
+					return;
+				}
+				Play(next, _previewing, _playedStory, _playedSequence, false);
+				_shotBegan = end;
+			}
+		}
+
+		// The following shot of the same sequence; for a story, then the first shot of the next sequence that has one.
+		private ShotSpecification* NextShot()
+		{
+			Sequence* sequence = _playedStory != null ? _playedStory->SequenceOf(_currentShot) : _playedSequence;
+			if (sequence == null)
+			{
+				return null;
+			}
+			long index = sequence->IndexOf(_currentShot) + 1;
+			if (index > 0 && (ulong)index < sequence->ShotCount)
+			{
+				return sequence->GetShot((uint)index);
+			}
+			return _playedStory != null ? _playedStory->FirstShot(sequence) : null;
+		}
+
+		// Ends the shot in play, if any, and begins shot, of a story or a sequence if given: its camera goes on the host.
+		private bool Play(ShotSpecification* shot, bool preview, Story* story, Sequence* sequence, bool looped)
 		{
 			if (_currentShot != null)
 			{
@@ -246,6 +305,10 @@ namespace AutoCam
 			_playing = !preview;
 			_previewing = preview;
 			_paused = false;
+			_playedStory = story;
+			_playedSequence = sequence;
+			_looped = looped;
+			_shotBegan = Stopwatch.GetTimestamp();
 			return shot->BeginShot(_ops);
 		}
 
@@ -290,6 +353,7 @@ namespace AutoCam
 				return false;
 			}
 			_paused = true;
+			_pausedAt = Stopwatch.GetTimestamp();
 			return true;
 		}
 
@@ -300,6 +364,7 @@ namespace AutoCam
 				return false;
 			}
 			_paused = false;
+			_shotBegan += Stopwatch.GetTimestamp() - _pausedAt;
 			for (ulong i = 0; i < _observers.Count; i++)
 			{
 				StoryboardObserverNative.OnPlaybackResumed((StoryboardObserver*)_observers[i]);
@@ -315,6 +380,7 @@ namespace AutoCam
 		// Shows the editor with shot loaded in it.
 		public void EditShot(ShotSpecification* shot)
 		{
+			CancelRecordWalk();
 			_editedShot = shot;
 			if (_editor != null)
 			{

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
 using AutoCamLink;
 using Xunit;
 
@@ -18,10 +20,10 @@ namespace ACLink.Tests
 			public override void OnModeChanged(Storyboard.eMode_t mode) => _log.Add("mode " + mode);
 			public override void OnPartClicked(eStoryboardPart_t part) { }
 			public override void OnShotCreated() => _log.Add("created");
-			public override void OnPlaybackStory(Story story) => _log.Add("story " + story.SequenceCount);
+			public override void OnPlaybackStory(Story story) => _log.Add("story " + story.SequenceCount + " " + Board.IsPlayingBack);
 			public override void OnPlaybackSequence(Sequence sequence) => _log.Add(sequence.Name);
-			public override void OnPlaybackSingleShot(ShotSpecification shot) => _log.Add("single " + shot.Name);
-			public override void OnPreviewShot(ShotSpecification shot, bool looped) => _log.Add("preview " + shot.Name + " " + looped);
+			public override void OnPlaybackSingleShot(ShotSpecification shot) => _log.Add("single " + shot.Name + " " + Board.IsPlayingBack);
+			public override void OnPreviewShot(ShotSpecification shot, bool looped) => _log.Add("preview " + shot.Name + " " + looped + " " + Board.IsPreviewing);
 			public override void OnTargetShot(ShotSpecification shot) => _log.Add("target " + shot.Name);
 			public override void OnPlaybackStopped() => _log.Add("stopped");
 			public override void OnPlaybackResumed() => _log.Add("resumed");
@@ -30,9 +32,11 @@ namespace ACLink.Tests
 		private sealed class Ops : CameraOps
 		{
 			private readonly List<string> _log;
-			internal Ops(ICamera camera, List<string> log) : base(camera) { _log = log; }
+			private readonly ICamera _camera;
+			internal readonly List<double> Ended = new List<double>(); // the host's eye x at each shot's end
+			internal Ops(ICamera camera, List<string> log) : base(camera) { _log = log; _camera = camera; }
 			public override void OnBeginShot() => _log.Add("begin");
-			public override void OnEndShot() => _log.Add("end");
+			public override void OnEndShot() { _log.Add("end"); Ended.Add(_camera.GetCamera().eye.X); }
 		}
 
 		// A host's view manager over logging CameraOps, its storyboard with one sequence, and an observer.
@@ -194,10 +198,58 @@ namespace ACLink.Tests
 				Assert.Equal(1, b.Host.Camera.eye.X);
 				Assert.Equal(new[]
 				{
-					"story 1", "begin", "resumed", "single Shot 2", "end", "begin", "end", "stopped",
-					"preview Shot 1 True", "begin", "end", "stopped", "target Shot 2", "begin", "end",
-					"Sequence 1", "begin", "target Shot 1", "begin", "end",
+					"begin", "story 1 True", "resumed", "end", "begin", "single Shot 2 True", "end", "stopped",
+					"begin", "preview Shot 1 True True", "end", "stopped", "target Shot 2", "begin", "end",
+					"begin", "Sequence 1", "target Shot 1", "begin", "end",
 				}, b.Log);
+			}
+		}
+
+		// Shots in two sequences with an empty one between them, each taken from eye x 1, 2, 3.
+		private static void ThreeShots(Board b, double duration)
+		{
+			b.Storyboard.Story_P.AddSequence(new Sequence());
+			var second = new Sequence();
+			b.Storyboard.Story_P.AddSequence(second);
+			foreach (ShotSpecification shot in new[] { b.Shot(1), b.Shot(2), b.Shot(3, second) })
+			{
+				shot.Duration = duration;
+			}
+			b.Log.Clear();
+		}
+
+		[Fact]
+		public void AStoryPlaysItsShotsInTimeAndStopsByItself()
+		{
+			using (var b = new Board())
+			{
+				ThreeShots(b, 0.05);
+				Assert.True(b.Storyboard.PlaybackStory(b.Storyboard.Story_P));
+				var clock = Stopwatch.StartNew();
+				while (b.Storyboard.IsPlayingBack && clock.Elapsed.TotalSeconds < 10)
+				{
+					Thread.Sleep(10);
+				}
+				Assert.Equal(new double[] { 1, 2, 3 }, b.Ops.Ended);
+				Assert.Equal(new[] { "begin", "story 3 True", "end", "begin", "end", "begin", "end", "stopped" }, b.Log);
+			}
+		}
+
+		[Fact]
+		public void PausedPlaybackHoldsItsClock()
+		{
+			using (var b = new Board())
+			{
+				ThreeShots(b, 0.3);
+				Assert.True(b.Storyboard.PlaybackStory(b.Storyboard.Story_P));
+				Assert.True(b.Storyboard.PausePlayback());
+				Thread.Sleep(1500);
+				Assert.True(b.Storyboard.IsPlayingBack);
+				Assert.Equal(1, b.Host.Camera.eye.X);
+				Assert.True(b.Storyboard.ResumePlayback());
+				Thread.Sleep(1500);
+				Assert.False(b.Storyboard.IsPlayingBack);
+				Assert.Equal(new double[] { 1, 2, 3 }, b.Ops.Ended);
 			}
 		}
 
@@ -262,9 +314,19 @@ namespace ACLink.Tests
 				Assert.Empty(shot.RecordedElements);
 				Assert.False(sb.CancelRecordWalk());
 
+				// Loading another shot ends the walk recorded into this one, and leaves the other's.
+				ShotSpecification other = b.Shot(2);
+				other.AddRecordedElement(TestHost.CameraAt(7, 0, 0), 0);
+				editor.Record();
+				sb.EditShot(other);
+				Assert.False(sb.IsRecordingWalk);
+				Assert.Empty(shot.RecordedElements);
+				Assert.Single(other.RecordedElements);
+				sb.EditShot(shot);
+
 				sb.CloseShotEditor();
 				Assert.False(editor.Visible);
-				Assert.Equal(new[] { "visible True", "previewing True", "previewing False", "recording True", "recording False", "visible False" }, editor.Log);
+				Assert.Equal(new[] { "visible True", "previewing True", "previewing False", "recording True", "recording False", "recording True", "recording False", "visible True", "visible True", "visible False" }, editor.Log);
 			}
 		}
 	}
