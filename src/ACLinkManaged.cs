@@ -323,6 +323,8 @@ namespace AutoCamLink
             }
          }
 
+         _pWritable = pReturn;
+
          _pConst = pReturn;
 
 
@@ -999,6 +1001,7 @@ namespace AutoCamLink
       protected unsafe RewindHistoryObserver()
       {
          NativeRewindHistoryObserver *pObserver = (NativeRewindHistoryObserver*)(Module1.@new((ulong)sizeof(NativeRewindHistoryObserver)));
+         pObserver->_native = new AutoCam.RewindHistoryObserver();
          NativeHandle.Alloc(&pObserver->_handle, this);
          _pObserver = pObserver;
       }

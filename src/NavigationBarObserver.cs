@@ -11,6 +11,7 @@ namespace AutoCamLink
         protected unsafe NavigationBarObserver()
         {
             _pNative = (NavBarObserverNative*)Module1.@new((ulong)sizeof(NavBarObserverNative));
+            _pNative->_native = new AutoCam.NavigationBarObserver();
             NativeHandle.Alloc(&_pNative->_handle, this);
         }
 

@@ -13,6 +13,7 @@ namespace AutoCamLink
         protected unsafe StoryboardObserver()
         {
             _pObserver = (StoryboardObserverNative*)Module1.@new((ulong)sizeof(StoryboardObserverNative));
+            _pObserver->_native = new AutoCam.StoryboardObserver();
             NativeHandle.Alloc(&_pObserver->_handle, this);
         }
 

@@ -63,6 +63,7 @@ namespace AutoCamLink
         protected unsafe ViewCubeObserver()
         {
             _pObserver = (ViewCubeObserverNative*)Module1.@new((ulong)sizeof(ViewCubeObserverNative));
+            _pObserver->_native = new AutoCam.ViewCubeObserver();
             NativeHandle.Alloc(&_pObserver->_handle, this);
         }
 

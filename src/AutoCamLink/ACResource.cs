@@ -124,10 +124,12 @@ namespace AutoCamLink
 
 		public void SetManagedString(eStringID_t idString, string stringName)
 		{
-			if (!m_overiddenStrings.ContainsKey(idString))
+			IntPtr old;
+			if (m_overiddenStrings.TryGetValue(idString, out old))
 			{
-				m_overiddenStrings.Add(idString, Marshal.StringToHGlobalAuto(stringName));
+				Marshal.FreeHGlobal(old);
 			}
+			m_overiddenStrings[idString] = Marshal.StringToHGlobalAuto(stringName);
 			System.GC.KeepAlive(this);
 			return;
 		}

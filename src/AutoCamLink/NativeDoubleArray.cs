@@ -28,7 +28,7 @@ namespace AutoCamLink
 
 		protected static ArrayDouble3 ToArrayDouble3( NativeDoubleArray other )
 		{
-			return new ArrayDouble3( other._mpParent, other._array );
+			return new ArrayDouble3( other._mpParent ?? other, other._array );
 		}
 
 		private void ReleaseArray()

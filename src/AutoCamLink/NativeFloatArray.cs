@@ -28,7 +28,7 @@ namespace AutoCamLink
 
 		protected static ArrayFloat3 ToArrayFloat3( NativeFloatArray other )
 		{
-			return new ArrayFloat3( other._mpParent, other._array );
+			return new ArrayFloat3( other._mpParent ?? other, other._array );
 		}
 
 		private void ReleaseArray()

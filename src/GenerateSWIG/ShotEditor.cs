@@ -15,6 +15,7 @@ namespace AutoCamLink
 		protected unsafe ShotEditor()
 		{
 			this._pEditor = (ShotEditorNative*)Module1.@new((ulong)sizeof(ShotEditorNative));
+			this._pEditor->_native = new AutoCam.ShotEditor();
 			NativeHandle.Alloc(&this._pEditor->_handle, this);
 		}
 

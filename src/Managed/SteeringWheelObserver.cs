@@ -9,6 +9,7 @@ namespace AutoCamLink
         unsafe protected SteeringWheelObserver()
         {
             _pObserver = (SteeringWheelObserverNative*)Module1.@new((ulong)sizeof(SteeringWheelObserverNative));
+            _pObserver->_native = new AutoCam.SteeringWheelObserver();
             NativeHandle.Alloc(&_pObserver->_handle, this);
         }
 

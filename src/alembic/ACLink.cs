@@ -83,7 +83,7 @@ namespace AutoCamLink
 			}
 			public unsafe ToolbarItem GetAt(int index)
 			{
-				if( _pLst.Count > 0 ) {
+				if( _pLst.Count == Count && _pLst[index].op_Implicit() == Module1.ddg(this._pNative, (ulong)index) ) {
 					ToolbarItem cached = _pLst[index];
 					GC.KeepAlive(this);
 					return cached;
@@ -505,6 +505,7 @@ namespace AutoCamLink
 		protected unsafe SpaceMouseObserver()
 		{
 			this._pObserver = (SpaceMouseObserverNative*)Module1.@new((ulong)sizeof(SpaceMouseObserverNative));
+			this._pObserver->_native = new AutoCam.Cam3DControllerObserver();
 			NativeHandle.Alloc(&this._pObserver->_handle, this);
 		}
 		private unsafe void drm()

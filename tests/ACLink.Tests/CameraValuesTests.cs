@@ -16,7 +16,7 @@ namespace ACLink.Tests
 		private static double Y(AutoCamLink.Vector2 v) => v.op_Implicit()->y;
 
 		[Fact]
-		public void CameraKeepsItsValuesCopiesAreConstAndVectorsConvert()
+		public void CameraKeepsItsValuesCopiesAreItsOwnAndVectorsConvert()
 		{
 			using (var camera = new CameraParameters())
 			using (AutoCamLink.Vector3 eye = new Vector3D_double(1, 2, 3))
@@ -38,12 +38,12 @@ namespace ACLink.Tests
 					Assert.Equal(0.5, copy.horizontalFOV);
 					Assert.Equal(new Vector3D_double(1, 2, 7), copy.eye.ToVector3DDouble());
 
-					AssertConst(() => copy.horizontalFOV = 1);
-					AssertConst(() => copy.verticalFOV = 1);
-					AssertConst(() => copy.eye = other);
-					AssertConst(() => copy.eye.X = 1);
-					AssertConst(() => copy.eye.z = 1);
-					Assert.Equal(new Vertex(1, 2, 7), copy.eye.ToVertex());
+					copy.horizontalFOV = 2;
+					copy.eye = other;
+					copy.eye.z = 8;
+					Assert.Equal(new Vertex(4, 5, 8), copy.eye.ToVertex());
+					Assert.Equal(new Vertex(4, 5, 6), camera.eye.ToVertex());
+					Assert.Equal(1, camera.horizontalFOV);
 				}
 			}
 		}
@@ -111,6 +111,7 @@ namespace ACLink.Tests
 			{
 				doubles.AssignFrom(new Vector3D_double(0, 0, 0)).AssignFrom(new Vector3D_double(4, 5, 6));
 				new ArrayDouble3(owner, e).op_Assign(copy);
+				copy.AssignFrom(new Vector3D_double(7, 8, 9)).Dispose();
 				copy.Dispose();
 			}
 			Assert.Equal(new double[] { 4, 5, 6 }, new[] { d[0], d[1], d[2] });

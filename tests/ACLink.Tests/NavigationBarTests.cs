@@ -216,12 +216,12 @@ namespace ACLink.Tests
 				var bar = host.Manager.NavigationBar_P;
 				resource.SetManagedString(eStringID_t.ShowMotion, "Motion");
 				resource.SetManagedString(eStringID_t.ShowMotion, "Later");
-				Assert.Equal("Motion", bar.GetItemToolTip(Item.ShowMotion));
+				Assert.Equal("Later", bar.GetItemToolTip(Item.ShowMotion));
 
 				// The tooltip is that of the item under the host's mouse (items 28 high from y 1).
 				host.MouseX = 785;
 				host.MouseY = 150; // ShowMotion
-				Assert.Equal("Motion", host.Manager.GetTooltip());
+				Assert.Equal("Later", host.Manager.GetTooltip());
 				resource.SetManagedString(eStringID_t.Pan, "Slide");
 				host.MouseY = 70; // Pan
 				Assert.Equal("Slide", host.Manager.GetTooltip());
