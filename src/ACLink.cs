@@ -39,8 +39,8 @@ namespace AutoCamLink
 				this._pNative = pNative;
 				this._pOwner = pOwner;
 				_pLst = new System.Collections.Generic.List<ToolbarItem>();
-				for (ulong index = 0; index < Module1.ddf(pNative); index++) {
-					_pLst.Add(new ToolbarItem(this, Module1.ddg(pNative, index)));
+				for (ulong index = 0; index < Module1.ToolbarItemList_Count(pNative); index++) {
+					_pLst.Add(new ToolbarItem(this, Module1.ToolbarItemList_GetAt(pNative, index)));
 				}
 			}
 			private unsafe void ReleaseNative()
@@ -48,7 +48,7 @@ namespace AutoCamLink
 				if (null == this._pOwner) {
 					AutoCam.ToolbarItem.List* pNative = this._pNative;
 					if (pNative != null) {
-						Module1.dcf(pNative);
+						Module1.ToolbarItemList_Destruct(pNative);
 						Module1.delete((void*)pNative, 24uL);
 						this._pNative = null;
 					}
@@ -71,32 +71,32 @@ namespace AutoCamLink
 				_pLst.Add(item); 
 				AutoCam.ToolbarItem.List* pList = this._pNative;
 				AutoCam.ToolbarItem* pItem = item.op_Implicit();
-				Module1.dde(pList, pItem);
+				Module1.ToolbarItemList_Append(pList, pItem);
 				GC.KeepAlive(this);
 			}
 			public unsafe int Count {
 				get {
-					int count = (int)Module1.ddf(this._pNative);
+					int count = (int)Module1.ToolbarItemList_Count(this._pNative);
 					GC.KeepAlive(this);
 					return count;
 				}
 			}
 			public unsafe ToolbarItem GetAt(int index)
 			{
-				if( _pLst.Count == Count && _pLst[index].op_Implicit() == Module1.ddg(this._pNative, (ulong)index) ) {
+				if( _pLst.Count == Count && _pLst[index].op_Implicit() == Module1.ToolbarItemList_GetAt(this._pNative, (ulong)index) ) {
 					ToolbarItem cached = _pLst[index];
 					GC.KeepAlive(this);
 					return cached;
 				}
 				AutoCam.ToolbarItem.List* pList = this._pNative;
-				ToolbarItem item = new ToolbarItem(this, Module1.ddg(pList, (ulong)index));
+				ToolbarItem item = new ToolbarItem(this, Module1.ToolbarItemList_GetAt(pList, (ulong)index));
 				GC.KeepAlive(this);
 				return item;
 			}
 			public unsafe bool IsEmpty {
 				[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 				get {
-					bool result = Module1.ddh(this._pNative);
+					bool result = Module1.ToolbarItemList_IsEmpty(this._pNative);
 					GC.KeepAlive(this);
 					return result;
 				}
@@ -106,19 +106,19 @@ namespace AutoCamLink
 				_pLst.Insert(index, item); 
 				AutoCam.ToolbarItem.List* pList = this._pNative;
 				AutoCam.ToolbarItem* pItem = item.op_Implicit();
-				Module1.ddi(pList, (ulong)index, pItem);
+				Module1.ToolbarItemList_InsertAt(pList, (ulong)index, pItem);
 				GC.KeepAlive(this);
 			}
 			public unsafe void RemoveAt(int index)
 			{
 				_pLst.RemoveAt(index);
-				Module1.ddj(this._pNative, (ulong)index);
+				Module1.ToolbarItemList_RemoveAt(this._pNative, (ulong)index);
 				GC.KeepAlive(this);
 			}
 			public unsafe void RemoveAll()
 			{
 				_pLst.Clear();
-				Module1.ddk(this._pNative);
+				Module1.ToolbarItemList_RemoveAll(this._pNative);
 				GC.KeepAlive(this);
 			}
 
@@ -140,7 +140,7 @@ namespace AutoCamLink
 			if (null == this._pOwner) {
 				AutoCam.ToolbarItem* pNative = this._pNative;
 				if (pNative != null) {
-					Module1.dce(pNative);
+					Module1.ToolbarItem_Destruct(pNative);
 					Module1.delete((void*)pNative, 280uL);
 					this._pNative = null;
 				}
@@ -159,129 +159,129 @@ namespace AutoCamLink
 		}
 		public unsafe void SetSize(int width, int height)
 		{
-			Module1.dam(this._pNative, width, height);
+			Module1.ToolbarItem_SetSize(this._pNative, width, height);
 			GC.KeepAlive(this);
 		}
 		public unsafe int Width {
 			get {
-				int width = Module1.dan(this._pNative);
+				int width = Module1.ToolbarItem_GetWidth(this._pNative);
 				GC.KeepAlive(this);
 				return width;
 			}
 		}
 		public unsafe int Height {
 			get {
-				int height = Module1.dao(this._pNative);
+				int height = Module1.ToolbarItem_GetHeight(this._pNative);
 				GC.KeepAlive(this);
 				return height;
 			}
 		}
 		public unsafe int FlyoutIconSize {
 			get {
-				int size = Module1.das(this._pNative);
+				int size = Module1.ToolbarItem_GetFlyoutIconSize(this._pNative);
 				GC.KeepAlive(this);
 				return size;
 			}
 			set {
-				Module1.dar(this._pNative, value);
+				Module1.ToolbarItem_SetFlyoutIconSize(this._pNative, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe bool Enabled {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.dau(this._pNative);
+				bool result = Module1.ToolbarItem_GetEnabled(this._pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
 			[param: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			set {
-				Module1.dat(this._pNative, value);
+				Module1.ToolbarItem_SetEnabled(this._pNative, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe bool Selected {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.daw(this._pNative);
+				bool result = Module1.ToolbarItem_GetSelected(this._pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
 			[param: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			set {
-				Module1.dav(this._pNative, value);
+				Module1.ToolbarItem_SetSelected(this._pNative, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe bool Excluded {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.day(this._pNative);
+				bool result = Module1.ToolbarItem_GetExcluded(this._pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
 			[param: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			set {
-				Module1.dax(this._pNative, value);
+				Module1.ToolbarItem_SetExcluded(this._pNative, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe bool Hidden {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.dba(this._pNative);
+				bool result = Module1.ToolbarItem_GetHidden(this._pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
 			[param: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			set {
-				Module1.daz(this._pNative, value);
+				Module1.ToolbarItem_SetHidden(this._pNative, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe eType_t Type {
 			get {
-				AutoCam.ToolbarItem.Type type = Module1.dbc(this._pNative);
+				AutoCam.ToolbarItem.Type type = Module1.ToolbarItem_GetType(this._pNative);
 				GC.KeepAlive(this);
 				return (ToolbarItem.eType_t)type;
 			}
 			set {
-				Module1.dbb(this._pNative, (AutoCam.ToolbarItem.Type)value);
+				Module1.ToolbarItem_SetType(this._pNative, (AutoCam.ToolbarItem.Type)value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe eState_t State {
 			get {
-				AutoCam.ToolbarItem.State state = Module1.dbe(this._pNative);
+				AutoCam.ToolbarItem.State state = Module1.ToolbarItem_GetState(this._pNative);
 				GC.KeepAlive(this);
 				return (ToolbarItem.eState_t)state;
 			}
 			set {
-				Module1.dbd(this._pNative, (AutoCam.ToolbarItem.State)value);
+				Module1.ToolbarItem_SetState(this._pNative, (AutoCam.ToolbarItem.State)value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe int Tag {
 			get {
-				int tag = Module1.dbg(this._pNative);
+				int tag = Module1.ToolbarItem_GetTag(this._pNative);
 				GC.KeepAlive(this);
 				return tag;
 			}
 			set {
-				Module1.dbf(this._pNative, value);
+				Module1.ToolbarItem_SetTag(this._pNative, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe string ToolTip {
 			get {
-				string toolTip = new String(Module1.ccr((NativeCharBuffer*)Module1.dbi(this._pNative)));
+				string toolTip = new String(Module1.NativeCharBuffer_GetChars((NativeCharBuffer*)Module1.ToolbarItem_GetToolTip(this._pNative)));
 				GC.KeepAlive(this);
 				return toolTip;
 			}
 		}
 		public unsafe List FlyoutItems {
 			get {
-				List items = new List(this, Module1.dbk(this._pNative));
+				List items = new List(this, Module1.ToolbarItem_GetFlyoutItems(this._pNative));
 				GC.KeepAlive(this);
 				return items;
 			}
@@ -289,7 +289,7 @@ namespace AutoCamLink
 		public unsafe bool HasFlyoutItems {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.dbl(this._pNative);
+				bool result = Module1.ToolbarItem_HasFlyoutItems(this._pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -327,7 +327,7 @@ namespace AutoCamLink
 			this._pNative = pNative;
 			this._pOwner = pOwner;
 		}
-		private unsafe void dpv()
+		private unsafe void ReleaseNative()
 		{
 			if (null == this._pOwner) {
 				AutoCam.Toolbar* pNative = this._pNative;
@@ -341,7 +341,7 @@ namespace AutoCamLink
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool disposing)
 		{
-			dpv();
+			ReleaseNative();
 		}
 		public void Dispose()
 		{
@@ -354,42 +354,42 @@ namespace AutoCamLink
 		{
 			AutoCam.Toolbar* pToolbar = this._pNative;
 			AutoCam.CameraOperations* pCameraOps = autocam.op_Implicit();
-			Module1.dgt(pToolbar, pCameraOps);
+			Module1.Toolbar_SetAutoCam(pToolbar, pCameraOps);
 			GC.KeepAlive(this);
 		}
 		public unsafe void SetRenderer(AcRenderer renderer)
 		{
 			AutoCam.Toolbar* pToolbar = this._pNative;
 			AutoCam.Renderer* pRenderer = renderer.op_Implicit();
-			Module1.dgu(pToolbar, pRenderer);
+			Module1.Toolbar_SetRenderer(pToolbar, pRenderer);
 			GC.KeepAlive(this);
 		}
 		public unsafe void SetViewportSize(int viewportWidth, int viewportHeight)
 		{
-			Module1.ddm(this._pNative, viewportWidth, viewportHeight);
+			Module1.Toolbar_SetViewportSize(this._pNative, viewportWidth, viewportHeight);
 			GC.KeepAlive(this);
 		}
 		
 		public unsafe ePosition_t Position {
 			get {
-				AutoCam.Toolbar.Position position = Module1.dbp(this._pNative);
+				AutoCam.Toolbar.Position position = Module1.Toolbar_GetPosition(this._pNative);
 				GC.KeepAlive(this);
 				return (Toolbar.ePosition_t)position;
 			}
 			set {
-				Module1.ddn(this._pNative, (AutoCam.Toolbar.Position)value);
+				Module1.Toolbar_SetPosition(this._pNative, (AutoCam.Toolbar.Position)value);
 				GC.KeepAlive(this);
 			}
 		}
 		
 		public unsafe eOrientation_t Orientation {
 			get {
-				AutoCam.Toolbar.Orientation orientation = Module1.dbq(this._pNative);
+				AutoCam.Toolbar.Orientation orientation = Module1.Toolbar_GetOrientation(this._pNative);
 				GC.KeepAlive(this);
 				return (Toolbar.eOrientation_t)orientation;
 			}
 			set {
-				Module1.ddo(this._pNative, (AutoCam.Toolbar.Orientation)value);
+				Module1.Toolbar_SetOrientation(this._pNative, (AutoCam.Toolbar.Orientation)value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -398,11 +398,11 @@ namespace AutoCamLink
 			set {
 				AutoCam.Toolbar* pToolbar = this._pNative;
 				AutoCam.Vector2* pOffset = value.op_Implicit();
-				Module1.dbr(pToolbar, pOffset);
+				Module1.Toolbar_SetCornerOffset(pToolbar, pOffset);
 				GC.KeepAlive(this);
 			}
 			get {
-				Vector2 offset = new Vector2(this, Module1.dbs(this._pNative));
+				Vector2 offset = new Vector2(this, Module1.Toolbar_GetCornerOffset(this._pNative));
 				GC.KeepAlive(this);
 				return offset;
 			}
@@ -412,11 +412,11 @@ namespace AutoCamLink
 			set {
 				AutoCam.Toolbar* pToolbar = this._pNative;
 				AutoCam.Vector2* pOffset = value.op_Implicit();
-				Module1.dbt(pToolbar, pOffset);
+				Module1.Toolbar_SetEdgeOffset(pToolbar, pOffset);
 				GC.KeepAlive(this);
 			}
 			get {
-				Vector2 offset = new Vector2(this, Module1.dbu(this._pNative));
+				Vector2 offset = new Vector2(this, Module1.Toolbar_GetEdgeOffset(this._pNative));
 				GC.KeepAlive(this);
 				return offset;
 			}
@@ -425,68 +425,68 @@ namespace AutoCamLink
 		public unsafe bool Visible {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.ddq(this._pNative);
+				bool result = Module1.Toolbar_GetVisible(this._pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
 			[param: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			set {
-				Module1.ddp(this._pNative, value);
+				Module1.Toolbar_SetVisible(this._pNative, value);
 				GC.KeepAlive(this);
 			}
 		}
 		
 		public unsafe float InactiveOpacity {
 			get {
-				float opacity = Module1.dbw(this._pNative);
+				float opacity = Module1.Toolbar_GetInactiveOpacity(this._pNative);
 				GC.KeepAlive(this);
 				return opacity;
 			}
 			set {
-				Module1.dbv(this._pNative, value);
+				Module1.Toolbar_SetInactiveOpacity(this._pNative, value);
 				GC.KeepAlive(this);
 			}
 		}
 		
 		public unsafe float ActiveOpacity {
 			get {
-				float opacity = Module1.dby(this._pNative);
+				float opacity = Module1.Toolbar_GetActiveOpacity(this._pNative);
 				GC.KeepAlive(this);
 				return opacity;
 			}
 			set {
-				Module1.dbx(this._pNative, value);
+				Module1.Toolbar_SetActiveOpacity(this._pNative, value);
 				GC.KeepAlive(this);
 			}
 		}
 		
 		public unsafe int BorderWidth {
 			get {
-				int width = Module1.dca(this._pNative);
+				int width = Module1.Toolbar_GetBorderWidth(this._pNative);
 				GC.KeepAlive(this);
 				return width;
 			}
 			set {
-				Module1.dbz(this._pNative, value);
+				Module1.Toolbar_SetBorderWidth(this._pNative, value);
 				GC.KeepAlive(this);
 			}
 		}
 		
 		public unsafe int Padding {
 			get {
-				int padding = Module1.dcc(this._pNative);
+				int padding = Module1.Toolbar_GetPadding(this._pNative);
 				GC.KeepAlive(this);
 				return padding;
 			}
 			set {
-				Module1.dcb(this._pNative, value);
+				Module1.Toolbar_SetPadding(this._pNative, value);
 				GC.KeepAlive(this);
 			}
 		}
 		
 		public unsafe ToolbarItem.List Items {
 			get {
-				ToolbarItem.List items = new ToolbarItem.List(this, Module1.dcd(this._pNative));
+				ToolbarItem.List items = new ToolbarItem.List(this, Module1.Toolbar_GetItems(this._pNative));
 				GC.KeepAlive(this);
 				return items;
 			}
@@ -508,7 +508,7 @@ namespace AutoCamLink
 			this._pObserver->_native = new AutoCam.Cam3DControllerObserver();
 			NativeHandle.Alloc(&this._pObserver->_handle, this);
 		}
-		private unsafe void drm()
+		private unsafe void ReleaseNative()
 		{
 			if (this._pObserver != null) {
 				this._pObserver->_native.Destruct();
@@ -519,7 +519,7 @@ namespace AutoCamLink
 		}
 		private void Destroy()
 		{
-			drm();
+			ReleaseNative();
 		}
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool disposing)
@@ -527,7 +527,7 @@ namespace AutoCamLink
 			if (disposing) {
 				Destroy();
 			} else {
-				drm();
+				ReleaseNative();
 			}
 		}
 		public void Dispose()
@@ -543,7 +543,7 @@ namespace AutoCamLink
 		public abstract void On3DControllerNavigationModeChanged(SpaceMouseParameters.eNavigationMode_t newMode);
 		protected unsafe SpaceMouse SpaceMouse_P {
 			get {
-				return new SpaceMouse(Module1.dfy((AutoCam.Cam3DControllerObserver*) this._pObserver), (object)this);
+				return new SpaceMouse(Module1.ControllerObserver_GetController((AutoCam.Cam3DControllerObserver*) this._pObserver), (object)this);
 			}
 		}
 	}
@@ -570,7 +570,7 @@ namespace AutoCamLink
 		}
 
 		protected unsafe AutoCam.Tool* BaseTool() => this._pNative;
-		private unsafe void dru()
+		private unsafe void ReleaseNative()
 		{
 			AutoCam.Tool* pNative = this._pNative;
 			if (null != pNative) {
@@ -583,7 +583,7 @@ namespace AutoCamLink
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool disposing)
 		{
-			dru();
+			ReleaseNative();
 		}
 		public void Dispose()
 		{
@@ -593,14 +593,14 @@ namespace AutoCamLink
 		}
 		public unsafe int MouseX {
 			get {
-				int x = Module1.dgv(this._pNative);
+				int x = Module1.Tool_GetMouseX(this._pNative);
 				GC.KeepAlive(this);
 				return x;
 			}
 		}
 		public unsafe int MouseY {
 			get {
-				int y = Module1.dgw(this._pNative);
+				int y = Module1.Tool_GetMouseY(this._pNative);
 				GC.KeepAlive(this);
 				return y;
 			}
@@ -608,7 +608,7 @@ namespace AutoCamLink
 		public unsafe bool IsMouseDown {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.dgx(this._pNative);
+				bool result = Module1.Tool_IsLeftMouseDown(this._pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -616,7 +616,7 @@ namespace AutoCamLink
 		public unsafe bool WasMouseDragged {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.dgy(this._pNative);
+				bool result = Module1.Tool_IsMouseDragged(this._pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -624,7 +624,7 @@ namespace AutoCamLink
 		public unsafe bool IsShiftKeyDown {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.dgz(this._pNative);
+				bool result = Module1.Tool_IsShiftKeyDown(this._pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -632,7 +632,7 @@ namespace AutoCamLink
 		public unsafe bool IsCtrlKeyDown {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.dha(this._pNative);
+				bool result = Module1.Tool_IsCtrlKeyDown(this._pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -640,7 +640,7 @@ namespace AutoCamLink
 		public unsafe bool IsOperating {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.dhb(this._pNative);
+				bool result = Module1.Tool_IsOperating(this._pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -648,14 +648,14 @@ namespace AutoCamLink
 		public unsafe bool IsAnimating {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.dhc(this._pNative);
+				bool result = Module1.Tool_IsAnimating(this._pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
 		}
 		public unsafe eCursorID_t CursorID {
 			get {
-				AutoCam.CursorID cursorID = Module1.dhd(this._pNative);
+				AutoCam.CursorID cursorID = Module1.Tool_GetCursor(this._pNative);
 				GC.KeepAlive(this);
 				return (eCursorID_t)cursorID;
 			}
@@ -672,13 +672,13 @@ namespace AutoCamLink
 		public unsafe bool InvertVerticalAxis {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.dhf((AutoCam.LookTool*) this.BaseTool());
+				bool result = Module1.LookTool_GetInvertVerticalAxis((AutoCam.LookTool*) this.BaseTool());
 				GC.KeepAlive(this);
 				return result;
 			}
 			[param: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			set {
-				Module1.dhe((AutoCam.LookTool*) this.BaseTool(), value);
+				Module1.LookTool_SetInvertVerticalAxis((AutoCam.LookTool*) this.BaseTool(), value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -698,12 +698,12 @@ namespace AutoCamLink
 
 		public unsafe double SpeedFactor {
 			get {
-				double speedFactor = Module1.dhh((AutoCam.LookMoveTool*) this.BaseTool());
+				double speedFactor = Module1.LookMoveTool_GetSpeedFactor((AutoCam.LookMoveTool*) this.BaseTool());
 				GC.KeepAlive(this);
 				return speedFactor;
 			}
 			set {
-				Module1.dhg((AutoCam.LookMoveTool*) this.BaseTool(), value);
+				Module1.LookMoveTool_SetSpeedFactor((AutoCam.LookMoveTool*) this.BaseTool(), value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -738,13 +738,13 @@ namespace AutoCamLink
 		public unsafe bool PreserveSceneUp {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.dhp((AutoCam.OrbitTool*) this.BaseTool());
+				bool result = Module1.OrbitTool_GetPreserveSceneUp((AutoCam.OrbitTool*) this.BaseTool());
 				GC.KeepAlive(this);
 				return result;
 			}
 			[param: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			set {
-				Module1.dho((AutoCam.OrbitTool*) this.BaseTool(), value);
+				Module1.OrbitTool_SetPreserveSceneUp((AutoCam.OrbitTool*) this.BaseTool(), value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -777,12 +777,12 @@ namespace AutoCamLink
 
 		public unsafe double RewindHistoryInterval {
 			get {
-				double interval = Module1.dhr((AutoCam.WalkTool*) this.BaseTool());
+				double interval = Module1.WalkTool_GetRewindHistoryInterval((AutoCam.WalkTool*) this.BaseTool());
 				GC.KeepAlive(this);
 				return interval;
 			}
 			set {
-				Module1.dhq((AutoCam.WalkTool*) this.BaseTool(), value);
+				Module1.WalkTool_SetRewindHistoryInterval((AutoCam.WalkTool*) this.BaseTool(), value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -803,39 +803,39 @@ namespace AutoCamLink
 		public unsafe bool ClickZoomEnabled {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.dhj((AutoCam.ZoomTool*) this.BaseTool());
+				bool result = Module1.ZoomTool_GetClickZoomEnabled((AutoCam.ZoomTool*) this.BaseTool());
 				GC.KeepAlive(this);
 				return result;
 			}
 			[param: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			set {
-				Module1.dhi((AutoCam.ZoomTool*) this.BaseTool(), value);
+				Module1.ZoomTool_SetClickZoomEnabled((AutoCam.ZoomTool*) this.BaseTool(), value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe bool ConstrainZoom {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.dhl((AutoCam.ZoomTool*) this.BaseTool());
+				bool result = Module1.ZoomTool_GetConstrainZoom((AutoCam.ZoomTool*) this.BaseTool());
 				GC.KeepAlive(this);
 				return result;
 			}
 			[param: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			set {
-				Module1.dhk((AutoCam.ZoomTool*) this.BaseTool(), value);
+				Module1.ZoomTool_SetConstrainZoom((AutoCam.ZoomTool*) this.BaseTool(), value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe bool UseCurrentPivotPoint {
 			[return: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			get {
-				bool result = Module1.dhn((AutoCam.ZoomTool*) this.BaseTool());
+				bool result = Module1.ZoomTool_GetUseCurrentPivotPoint((AutoCam.ZoomTool*) this.BaseTool());
 				GC.KeepAlive(this);
 				return result;
 			}
 			[param: System.Runtime.InteropServices.MarshalAs ( UnmanagedType.U1 )]
 			set {
-				Module1.dhm((AutoCam.ZoomTool*) this.BaseTool(), value);
+				Module1.ZoomTool_SetUseCurrentPivotPoint((AutoCam.ZoomTool*) this.BaseTool(), value);
 				GC.KeepAlive(this);
 			}
 		}

@@ -54,7 +54,7 @@ namespace AutoCamLink
             if (null != pOld) {
                AutoCam.Vector2 *pObject = pOld;
 
-               Module1.ctg(pObject);
+               Module1.Vector2_Destruct(pObject);
                Module1.delete(pObject, 16UL);
 
                _pNative = null;
@@ -88,7 +88,7 @@ namespace AutoCamLink
             throw new InvalidOperationException("Can not modify a \"const\" object");
          }
 
-         Module1.cth(pWrite, other);
+         Module1.Vector2_Assign(pWrite, other);
 
          GC.KeepAlive(this);
 
@@ -103,7 +103,7 @@ namespace AutoCamLink
 
          try {
             if (null != pNative) {
-               pReturn = Module1.ctf(pNative, 0.000000);
+               pReturn = Module1.Vector2_Construct(pNative, 0.000000);
                bDone = true;
             } else {
                pReturn = null;
@@ -227,7 +227,7 @@ namespace AutoCamLink
             if (null != pOld) {
                AutoCam.Box2 *pObject = pOld;
 
-               Module1.ctp(pObject);
+               Module1.Box2_Destruct(pObject);
                Module1.delete(pObject, 32UL);
 
                _pNative = null;
@@ -251,7 +251,7 @@ namespace AutoCamLink
                throw new InvalidOperationException("Can not modify a \"const\" object");
             }
 
-            Module1.cth((AutoCam.Vector2*)_pNative, value.op_Implicit());
+            Module1.Vector2_Assign((AutoCam.Vector2*)_pNative, value.op_Implicit());
 
             GC.KeepAlive(this);
          }
@@ -260,14 +260,14 @@ namespace AutoCamLink
       public unsafe System.Boolean IsPointInside(Vector2 point)
       {
          System.Boolean returnValue;
-         returnValue = Module1.ctn(_pConstNative, point.op_Implicit());
+         returnValue = Module1.Box2_IsPointInside(_pConstNative, point.op_Implicit());
          GC.KeepAlive(this);
          return returnValue;
       }
       public unsafe System.Boolean GetLocalCoords(Vector2 point, Vector2 pointLocal)
       {
          System.Boolean returnValue;
-         returnValue = Module1.cto(_pConstNative, point.op_Implicit(), pointLocal.nativeRef);
+         returnValue = Module1.Box2_GetLocalCoords(_pConstNative, point.op_Implicit(), pointLocal.nativeRef);
          GC.KeepAlive(this);
          return returnValue;
       }
@@ -311,7 +311,7 @@ namespace AutoCamLink
          AutoCam.CameraParameters *pReturn;
          try {
             if (null != pNative) {
-               pReturn = Module1.ctq(pNative, other);
+               pReturn = Module1.CameraParameters_Construct(pNative, other);
                bDone = true;
             } else {
                pReturn = null;
@@ -339,7 +339,7 @@ namespace AutoCamLink
          AutoCam.CameraParameters *pReturn;
          try {
             if (null != pNative) {
-               pReturn = Module1.ctq(pNative);
+               pReturn = Module1.CameraParameters_Construct(pNative);
                bDone = true;
             } else {
                pReturn = null;
@@ -399,7 +399,7 @@ namespace AutoCamLink
             throw new InvalidOperationException("Can not modify a \"const\" object");
          }
 
-         Module1.cuc(pWrite, other);
+         Module1.CameraParameters_Assign(pWrite, other);
 
          GC.KeepAlive(this);
 
@@ -414,7 +414,7 @@ namespace AutoCamLink
             if (null != pOld) {
                AutoCam.CameraParameters *pObject = pOld;
 
-               Module1.cub(pObject);
+               Module1.CameraParameters_Destruct(pObject);
                Module1.delete(pObject, 184UL);
 
                _pWritable = null;
@@ -438,7 +438,7 @@ namespace AutoCamLink
                throw new InvalidOperationException("Can not modify a \"const\" object");
             }
 
-            Module1.ctk((AutoCam.Vector3*)_pWritable, value.op_Implicit());
+            Module1.Vector3_Assign((AutoCam.Vector3*)_pWritable, value.op_Implicit());
 
             GC.KeepAlive(this);
          }
@@ -448,7 +448,7 @@ namespace AutoCamLink
          get
          {
             System.Double returnValue;
-            returnValue = Module1.ctt(_pConst);
+            returnValue = Module1.CameraParameters_GetHorizontalFOV(_pConst);
             GC.KeepAlive(this);
             return returnValue;
          }
@@ -460,7 +460,7 @@ namespace AutoCamLink
                throw new InvalidOperationException("Can not modify a \"const\" object");
             }
 
-            Module1.ctr(pWrite, value);
+            Module1.CameraParameters_SetHorizontalFOV(pWrite, value);
 
             GC.KeepAlive(this);
          }
@@ -470,7 +470,7 @@ namespace AutoCamLink
          get
          {
             System.Double returnValue;
-            returnValue = Module1.ctu(_pConst);
+            returnValue = Module1.CameraParameters_GetVerticalFOV(_pConst);
             GC.KeepAlive(this);
             return returnValue;
          }
@@ -482,7 +482,7 @@ namespace AutoCamLink
                throw new InvalidOperationException("Can not modify a \"const\" object");
             }
 
-            Module1.cts(pWrite, value);
+            Module1.CameraParameters_SetVerticalFOV(pWrite, value);
 
             GC.KeepAlive(this);
          }
@@ -527,13 +527,13 @@ namespace AutoCamLink
          get
          {
             System.Double returnValue;
-            returnValue = Module1.cxs(_rNative);
+            returnValue = Module1.ApplicationParameters_GetFlyMoveMultiplier(_rNative);
             GC.KeepAlive(this);
             return returnValue;
          }
          set
          {
-            Module1.cxt(_rNative, value);
+            Module1.ApplicationParameters_SetFlyMoveMultiplier(_rNative, value);
 
             GC.KeepAlive(this);
          }
@@ -574,11 +574,11 @@ namespace AutoCamLink
       {
          if (disposing) {
             {
-               dmj();
+               ReleaseNative();
             }
          } else {
             {
-               dmj();
+               ReleaseNative();
             }
          }
       }
@@ -588,7 +588,7 @@ namespace AutoCamLink
          GC.SuppressFinalize(this);
          GC.KeepAlive(this);
       }
-      private unsafe void dmj()
+      private unsafe void ReleaseNative()
       {
          AutoCam.OperationObserver *pObserver = _observerNative;
 
@@ -619,7 +619,7 @@ namespace AutoCamLink
          CameraOperationsNative *pReturn;
          try {
             if (null != pNative) {
-               pReturn = Module1.cep(pNative, this, camera);
+               pReturn = Module1.CameraOperationsNative_Construct(pNative, this, camera);
                bDone = true;
             } else {
                pReturn = null;
@@ -665,11 +665,11 @@ namespace AutoCamLink
       {
          if (disposing) {
             {
-               this.dmm();
+               this.ReleaseNative();
             }
          } else {
             {
-               this.dmm();
+               this.ReleaseNative();
             }
          }
       }
@@ -680,7 +680,7 @@ namespace AutoCamLink
          GC.SuppressFinalize(this);
          GC.KeepAlive(this);
       }
-      private unsafe void dmm()
+      private unsafe void ReleaseNative()
       {
          CameraOperationsNative *pCamOps = _pCamOps;
 
@@ -716,7 +716,7 @@ namespace AutoCamLink
          get
          {
             System.Double returnValue;
-            returnValue = Module1.cxj(_pConstIcon);
+            returnValue = Module1.Icon2D_GetWidth(_pConstIcon);
             GC.KeepAlive(this);
             return returnValue;
          }
@@ -726,7 +726,7 @@ namespace AutoCamLink
          get
          {
             System.Double returnValue;
-            returnValue = Module1.cxk(_pConstIcon);
+            returnValue = Module1.Icon2D_GetHeight(_pConstIcon);
             GC.KeepAlive(this);
             return returnValue;
          }
@@ -736,7 +736,7 @@ namespace AutoCamLink
          get
          {
             Box2 returnValue;
-            returnValue = new Box2(this, Module1.cze(_pConstIcon), true);
+            returnValue = new Box2(this, Module1.Icon2D_GetBounds(_pConstIcon), true);
             GC.KeepAlive(this);
             return returnValue;
          }
@@ -748,7 +748,7 @@ namespace AutoCamLink
                throw new InvalidOperationException("Can not modify a \"const\" object");
             }
 
-            Module1.czf(pWrite, value.op_Implicit());
+            Module1.Icon2D_SetBounds(pWrite, value.op_Implicit());
 
             GC.KeepAlive(this);
          }
@@ -762,7 +762,7 @@ namespace AutoCamLink
             throw new InvalidOperationException("Can not modify a \"const\" object");
          }
 
-         Module1.cxl(pWrite, width, height);
+         Module1.Icon2D_SetSize(pWrite, width, height);
 
          GC.KeepAlive(this);
       }
@@ -774,7 +774,7 @@ namespace AutoCamLink
             throw new InvalidOperationException("Can not modify a \"const\" object");
          }
 
-         Module1.czh(pWrite, delta.op_Implicit());
+         Module1.Icon2D_Move(pWrite, delta.op_Implicit());
 
          GC.KeepAlive(this);
       }
@@ -784,7 +784,7 @@ namespace AutoCamLink
          get
          {
             Vector2 returnValue;
-            returnValue = new Vector2(this, Module1.czi(_pConstIcon), true);
+            returnValue = new Vector2(this, Module1.Icon2D_GetPosition(_pConstIcon), true);
             GC.KeepAlive(this);
             return returnValue;
          }
@@ -796,7 +796,7 @@ namespace AutoCamLink
                throw new InvalidOperationException("Can not modify a \"const\" object");
             }
 
-            Module1.czg(pWrite, value.op_Implicit());
+            Module1.Icon2D_SetPosition(pWrite, value.op_Implicit());
 
             GC.KeepAlive(this);
          }
@@ -806,7 +806,7 @@ namespace AutoCamLink
          get
          {
             System.Double returnValue;
-            returnValue = Module1.cxm(_pConstIcon);
+            returnValue = Module1.Icon2D_GetOpacity(_pConstIcon);
             GC.KeepAlive(this);
             return returnValue;
          }
@@ -818,7 +818,7 @@ namespace AutoCamLink
                throw new InvalidOperationException("Can not modify a \"const\" object");
             }
 
-            Module1.cxn(pWrite, value);
+            Module1.Icon2D_SetOpacity(pWrite, value);
 
             GC.KeepAlive(this);
          }
@@ -826,7 +826,7 @@ namespace AutoCamLink
 
       public unsafe void GetIcon2DCoords(Vector2 location, Vector2 coords)
       {
-         Module1.czj(_pConstIcon, location.op_Implicit(), coords.nativeRef);
+         Module1.Icon2D_GetIcon2DCoords(_pConstIcon, location.op_Implicit(), coords.nativeRef);
          GC.KeepAlive(this);
       }
       private object _pParent;
@@ -834,7 +834,7 @@ namespace AutoCamLink
       private unsafe AutoCam.Icon2D *_pIcon;
       private unsafe AutoCam.Icon2D *_pConstIcon;
 
-      private unsafe void dmn()
+      private unsafe void ReleaseNative()
       {
          AutoCam.Icon2D *pIcon = _pConstIcon;
 
@@ -852,11 +852,11 @@ namespace AutoCamLink
       {
          if (disposing) {
             {
-               dmn();
+               ReleaseNative();
             }
          } else {
             {
-               dmn();
+               ReleaseNative();
             }
          }
       }
@@ -902,7 +902,7 @@ namespace AutoCamLink
          get
          {
             Int32 returnValue;
-            returnValue = Module1.cxu(_pConstIcon);
+            returnValue = Module1.DynamicIcon2D_GetId(_pConstIcon);
             GC.KeepAlive(this);
             return returnValue;
          }
@@ -930,7 +930,7 @@ namespace AutoCamLink
          RendererNative *pReturn;
          try {
             if (null != pNative) {
-               pReturn = Module1.cmy(pNative, aCallbacks);
+               pReturn = Module1.RendererNative_Construct(pNative, aCallbacks);
                bDone = true;
             } else {
                pReturn = null;
@@ -964,7 +964,7 @@ namespace AutoCamLink
       private IAppReceiver _mpAppReceiver;
       private IMenuProvider _mpMenus;
 
-      private unsafe void dmq()
+      private unsafe void ReleaseNative()
       {
          RendererNative *pRenderer = _pRenderer;
 
@@ -979,11 +979,11 @@ namespace AutoCamLink
       {
          if (disposing) {
             {
-               dmq();
+               ReleaseNative();
             }
          } else {
             {
-               dmq();
+               ReleaseNative();
             }
          }
       }
@@ -1006,7 +1006,7 @@ namespace AutoCamLink
          _pObserver = pObserver;
       }
 
-      private unsafe void dmr()
+      private unsafe void ReleaseNative()
       {
          NativeRewindHistoryObserver *pObserver = _pObserver;
 
@@ -1054,7 +1054,7 @@ namespace AutoCamLink
 
       private void Destroy()
       {
-         this.dmr();
+         this.ReleaseNative();
       }
       protected virtual void Dispose(bool disposing)
       {
@@ -1064,7 +1064,7 @@ namespace AutoCamLink
             }
          } else {
             {
-               this.dmr();
+               this.ReleaseNative();
             }
          }
       }

@@ -11,11 +11,11 @@ namespace AutoCamLink
         {
             if (disposing)
             {
-                dsu();
+                ReleaseNative();
             }
             else
             {
-                dsu();
+                ReleaseNative();
             }
         }
 
@@ -28,11 +28,11 @@ namespace AutoCamLink
 
         private void Destroy()
         {
-            dsu();
+            ReleaseNative();
         }
 
         // The native wheel belongs to the ViewManager: this wrapper only lets it go.
-        unsafe private void dsu()
+        unsafe private void ReleaseNative()
         {
             _pWheel = null;
             _bIsDestroyed = true;
@@ -42,7 +42,7 @@ namespace AutoCamLink
         {
             if (viewportWidth != this._viewportWidth || viewportHeight != this._viewportHeight)
             {
-                Module1.djg(_pWheel, viewportWidth, viewportHeight);
+                Module1.SteeringWheel_SetViewportSize(_pWheel, viewportWidth, viewportHeight);
                 this._viewportWidth = viewportWidth;
                 this._viewportHeight = viewportHeight;
             }
@@ -53,7 +53,7 @@ namespace AutoCamLink
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Module1.div(_pWheel, value);
+                Module1.SteeringWheel_SetVisible(_pWheel, value);
                 GC.KeepAlive(this);
             }
         }
@@ -63,14 +63,14 @@ namespace AutoCamLink
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool result = Module1.dix(_pWheel);
+                bool result = Module1.SteeringWheel_GetEnabled(_pWheel);
                 GC.KeepAlive(this);
                 return result;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Module1.diw(_pWheel, value);
+                Module1.SteeringWheel_SetEnabled(_pWheel, value);
                 GC.KeepAlive(this);
             }
         }
@@ -79,7 +79,7 @@ namespace AutoCamLink
         {
             get
             {
-                SteeringWheelParameters result = new SteeringWheelParameters(this, Module1.diy(_pWheel));
+                SteeringWheelParameters result = new SteeringWheelParameters(this, Module1.SteeringWheel_GetParameters(_pWheel));
                 GC.KeepAlive(this);
                 return result;
             }
@@ -89,7 +89,7 @@ namespace AutoCamLink
         {
             get
             {
-                RewindHistory result = new RewindHistory(this, Module1.djh(_pWheel));
+                RewindHistory result = new RewindHistory(this, Module1.SteeringWheel_GetHistory(_pWheel));
                 GC.KeepAlive(this);
                 return result;
             }
@@ -99,7 +99,7 @@ namespace AutoCamLink
         {
             set
             {
-                Module1.diz(_pWheel, value);
+                Module1.SteeringWheel_SetLargeWheelSize(_pWheel, value);
                 GC.KeepAlive(this);
             }
         }
@@ -108,7 +108,7 @@ namespace AutoCamLink
         {
             set
             {
-                Module1.dja(_pWheel, value);
+                Module1.SteeringWheel_SetMiniWheelSize(_pWheel, value);
                 GC.KeepAlive(this);
             }
         }
@@ -117,7 +117,7 @@ namespace AutoCamLink
         {
             set
             {
-                Module1.djb(_pWheel, value);
+                Module1.SteeringWheel_SetLargeWheelOpacity(_pWheel, value);
                 GC.KeepAlive(this);
             }
         }
@@ -126,7 +126,7 @@ namespace AutoCamLink
         {
             set
             {
-                Module1.djc(_pWheel, value);
+                Module1.SteeringWheel_SetMiniWheelOpacity(_pWheel, value);
                 GC.KeepAlive(this);
             }
         }
@@ -135,7 +135,7 @@ namespace AutoCamLink
         {
             get
             {
-                AutoCam.CursorID result = Module1.djd(_pWheel);
+                AutoCam.CursorID result = Module1.SteeringWheel_GetCurrentCursor(_pWheel);
                 GC.KeepAlive(this);
                 return (eCursorID_t)result;
             }
@@ -143,25 +143,25 @@ namespace AutoCamLink
 
         unsafe public void UpdateSettings()
         {
-            Module1.dji(_pWheel);
+            Module1.SteeringWheel_UpdateSettings(_pWheel);
             GC.KeepAlive(this);
         }
 
         unsafe public void SetWelcomeMenuPosition(int x, int y)
         {
-            Module1.djj(_pWheel, x, y);
+            Module1.SteeringWheel_SetWelcomeMenuPosition(_pWheel, x, y);
             GC.KeepAlive(this);
         }
 
         unsafe public void IncrementWalkSpeed()
         {
-            Module1.djf(_pWheel);
+            Module1.SteeringWheel_IncrementWalkSpeed(_pWheel);
             GC.KeepAlive(this);
         }
 
         unsafe public void DecrementWalkSpeed()
         {
-            Module1.dje(_pWheel);
+            Module1.SteeringWheel_DecrementWalkSpeed(_pWheel);
             GC.KeepAlive(this);
         }
 
@@ -170,7 +170,7 @@ namespace AutoCamLink
         {
             AutoCam.SteeringWheel* wheel = this._pWheel;
             AutoCam.SteeringWheelObserver* nativeObserver = (AutoCam.SteeringWheelObserver*)observer;
-            bool result = Module1.djk(wheel, nativeObserver);
+            bool result = Module1.SteeringWheel_AddObserver(wheel, nativeObserver);
             GC.KeepAlive(this);
             return result;
         }
@@ -179,7 +179,7 @@ namespace AutoCamLink
         {
             AutoCam.SteeringWheel* wheel = _pWheel;
             AutoCam.SteeringWheelObserver* nativeObserver = (AutoCam.SteeringWheelObserver*)observer;
-            Module1.djl(wheel, nativeObserver);
+            Module1.SteeringWheel_RemoveObserver(wheel, nativeObserver);
             GC.KeepAlive(this);
         }
         public void Dispose()

@@ -13,7 +13,7 @@ namespace AutoCamLink
             NativeHandle.Alloc(&_pObserver->_handle, this);
         }
 
-        unsafe private void dsy()
+        unsafe private void ReleaseNative()
         {
             if (_pObserver != null)
             {
@@ -33,20 +33,20 @@ namespace AutoCamLink
             }
             else
             {
-                dsy();
+                ReleaseNative();
             }
         }
 
         private void Destroy()
         {
-            dsy();
+            ReleaseNative();
         }
 
         unsafe protected SteeringWheel SteeringWheel_P
         {
             get
             {
-                return new SteeringWheel(Module1.djo((AutoCam.SteeringWheelObserver*)_pObserver), this);
+                return new SteeringWheel(Module1.SteeringWheelObserver_GetWheel((AutoCam.SteeringWheelObserver*)_pObserver), this);
             }
         }
 

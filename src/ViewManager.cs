@@ -24,7 +24,7 @@ namespace AutoCamLink
         }
 
         // Frees the engine once; the tools let go of their natives first, as the engine frees them.
-        private unsafe void dss()
+        private unsafe void ReleaseNative()
         {
             if (!_bIsDestroyed)
             {
@@ -44,24 +44,24 @@ namespace AutoCamLink
         {
             if (disposing)
             {
-                dss();
+                ReleaseNative();
             }
             else
             {
-                dss();
+                ReleaseNative();
             }
         }
 
         private void Destroy()
         {
-            dss();
+            ReleaseNative();
         }
 
         public unsafe SteeringWheel SteeringWheel_P
         {
             get
             {
-                return new SteeringWheel(Module1.die(_pManager), this);
+                return new SteeringWheel(Module1.ViewManager_GetWheel(_pManager), this);
             }
         }
 
@@ -69,7 +69,7 @@ namespace AutoCamLink
         {
             get
             {
-                Storyboard result = new Storyboard(this, Module1.dif(_pManager));
+                Storyboard result = new Storyboard(this, Module1.ViewManager_GetStoryboard(_pManager));
                 GC.KeepAlive(this);
                 return result;
             }
@@ -79,7 +79,7 @@ namespace AutoCamLink
         {
             get
             {
-                return new ViewCube(Module1.dig(_pManager), this);
+                return new ViewCube(Module1.ViewManager_GetCube(_pManager), this);
             }
         }
 
@@ -87,7 +87,7 @@ namespace AutoCamLink
         {
             get
             {
-                return new NavigationBar(Module1.did(_pManager), this);
+                return new NavigationBar(Module1.ViewManager_GetNavigationBar(_pManager), this);
             }
         }
 
@@ -95,7 +95,7 @@ namespace AutoCamLink
         {
             get
             {
-                return new SpaceMouse(Module1.dic(_pManager), this);
+                return new SpaceMouse(Module1.ViewManager_GetController(_pManager), this);
             }
         }
 
@@ -103,7 +103,7 @@ namespace AutoCamLink
         {
             get
             {
-                RewindHistory result = new RewindHistory(this, Module1.dir(_pManager));
+                RewindHistory result = new RewindHistory(this, Module1.ViewManager_GetHistory(_pManager));
                 GC.KeepAlive(this);
                 return result;
             }
@@ -113,7 +113,7 @@ namespace AutoCamLink
         {
             get
             {
-                int result = Module1.dih(_pManager);
+                int result = Module1.ViewManager_GetViewportWidth(_pManager);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -123,7 +123,7 @@ namespace AutoCamLink
         {
             get
             {
-                int result = Module1.dii(_pManager);
+                int result = Module1.ViewManager_GetViewportHeight(_pManager);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -133,7 +133,7 @@ namespace AutoCamLink
         {
             get
             {
-                int result = Module1.dij(_pManager);
+                int result = Module1.ViewManager_GetMouseX(_pManager);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -143,7 +143,7 @@ namespace AutoCamLink
         {
             get
             {
-                int result = Module1.dik(_pManager);
+                int result = Module1.ViewManager_GetMouseY(_pManager);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -154,7 +154,7 @@ namespace AutoCamLink
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool result = Module1.dil(_pManager);
+                bool result = Module1.ViewManager_IsLeftMouseDown(_pManager);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -165,7 +165,7 @@ namespace AutoCamLink
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool result = Module1.dim(_pManager);
+                bool result = Module1.ViewManager_IsMiddleMouseDown(_pManager);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -176,7 +176,7 @@ namespace AutoCamLink
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool result = Module1.din(_pManager);
+                bool result = Module1.ViewManager_IsRightMouseDown(_pManager);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -187,7 +187,7 @@ namespace AutoCamLink
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool result = Module1.dio(_pManager);
+                bool result = Module1.ViewManager_IsShiftKeyDown(_pManager);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -206,7 +206,7 @@ namespace AutoCamLink
 
         public unsafe string GetTooltip()
         {
-            string result = new string(Module1.ccr((NativeCharBuffer*)Module1.dis(this._pManager)));
+            string result = new string(Module1.NativeCharBuffer_GetChars((NativeCharBuffer*)Module1.ViewManager_GetTooltip(this._pManager)));
             GC.KeepAlive(this);
             return result;
         }

@@ -20,7 +20,7 @@ internal unsafe partial class Module1
 	internal static bool Controller_AddObserver(AutoCam.Cam3DController* c, AutoCam.Cam3DControllerObserver* observer) => c->AddObserver(observer);
 	internal static void Controller_RemoveObserver(AutoCam.Cam3DController* c, AutoCam.Cam3DControllerObserver* observer) => c->RemoveObserver(observer);
 	internal static void Controller_MapKey(AutoCam.Cam3DController* c, int button, AutoCam.Cam3DControllerKeyID key) => c->MapKey(button, key);
-	internal static AutoCam.Cam3DController* dfy(AutoCam.Cam3DControllerObserver* observer) => observer->controller;
+	internal static AutoCam.Cam3DController* ControllerObserver_GetController(AutoCam.Cam3DControllerObserver* observer) => observer->controller;
 
 	internal static AutoCam.Cam3DControllerParameters.NavigationMode ControllerParameters_GetNavigationMode(AutoCam.Cam3DControllerParameters* p) => p->navigationMode;
 	internal static void ControllerParameters_SetNavigationMode(AutoCam.Cam3DControllerParameters* p, AutoCam.Cam3DControllerParameters.NavigationMode mode) => p->SetNavigationMode(mode);

@@ -3,6 +3,6 @@ using AutoCamLink;
 
 internal unsafe partial class Module1
 {
-	internal static CameraOperationsNative* cep(CameraOperationsNative* native, CameraOps ops, ICamera camera) => CameraOperationsNative.Construct(native, ops, camera);
-	internal static RendererNative* cmy(RendererNative* native, IAutoCamCallbacks callbacks) => RendererNative.Construct(native, callbacks);
+	internal static CameraOperationsNative* CameraOperationsNative_Construct(CameraOperationsNative* native, CameraOps ops, ICamera camera) => CameraOperationsNative.Construct(native, ops, camera);
+	internal static RendererNative* RendererNative_Construct(RendererNative* native, IAutoCamCallbacks callbacks) => RendererNative.Construct(native, callbacks);
 }

@@ -26,63 +26,58 @@ internal unsafe partial class Module1
 	internal static uint Icon_GetTextureId(AutoCam.ToolbarItem.Icon* icon) => icon->textureId;
 
 	// ToolbarItem
-	internal static void dam(AutoCam.ToolbarItem* i, int width, int height) { i->width = width; i->height = height; }
-	internal static int dan(AutoCam.ToolbarItem* i) => i->width;
-	internal static int dao(AutoCam.ToolbarItem* i) => i->height;
-	internal static void dar(AutoCam.ToolbarItem* i, int size) => i->flyoutIconSize = size;
-	internal static int das(AutoCam.ToolbarItem* i) => i->flyoutIconSize;
-	internal static void dat(AutoCam.ToolbarItem* i, bool value) => i->enabled = value;
-	internal static bool dau(AutoCam.ToolbarItem* i) => i->enabled;
-	internal static void dav(AutoCam.ToolbarItem* i, bool value) => i->selected = value;
-	internal static bool daw(AutoCam.ToolbarItem* i) => i->selected;
-	internal static void dax(AutoCam.ToolbarItem* i, bool value) => i->excluded = value;
-	internal static bool day(AutoCam.ToolbarItem* i) => i->excluded;
-	internal static void daz(AutoCam.ToolbarItem* i, bool value) => i->hidden = value;
-	internal static bool dba(AutoCam.ToolbarItem* i) => i->hidden;
-	internal static void dbb(AutoCam.ToolbarItem* i, AutoCam.ToolbarItem.Type type) => i->type = type;
-	internal static AutoCam.ToolbarItem.Type dbc(AutoCam.ToolbarItem* i) => i->type;
-	internal static void dbd(AutoCam.ToolbarItem* i, AutoCam.ToolbarItem.State state) => i->state = state;
-	internal static AutoCam.ToolbarItem.State dbe(AutoCam.ToolbarItem* i) => i->state;
-	internal static void dbf(AutoCam.ToolbarItem* i, int tag) => i->tag = tag;
-	internal static int dbg(AutoCam.ToolbarItem* i) => i->tag;
-	internal static std.NativeCharBuffer* dbi(AutoCam.ToolbarItem* i) => i->GetToolTip();
-	internal static AutoCam.ToolbarItem.List* dbk(AutoCam.ToolbarItem* i) => i->GetFlyoutItems();
-	internal static bool dbl(AutoCam.ToolbarItem* i) => !i->flyoutItems.IsEmpty();
-	internal static void dce(AutoCam.ToolbarItem* i) => i->Destruct();
+	internal static void ToolbarItem_SetSize(AutoCam.ToolbarItem* i, int width, int height) { i->width = width; i->height = height; }
+	internal static int ToolbarItem_GetWidth(AutoCam.ToolbarItem* i) => i->width;
+	internal static int ToolbarItem_GetHeight(AutoCam.ToolbarItem* i) => i->height;
+	internal static void ToolbarItem_SetFlyoutIconSize(AutoCam.ToolbarItem* i, int size) => i->flyoutIconSize = size;
+	internal static int ToolbarItem_GetFlyoutIconSize(AutoCam.ToolbarItem* i) => i->flyoutIconSize;
+	internal static void ToolbarItem_SetEnabled(AutoCam.ToolbarItem* i, bool value) => i->enabled = value;
+	internal static bool ToolbarItem_GetEnabled(AutoCam.ToolbarItem* i) => i->enabled;
+	internal static void ToolbarItem_SetSelected(AutoCam.ToolbarItem* i, bool value) => i->selected = value;
+	internal static bool ToolbarItem_GetSelected(AutoCam.ToolbarItem* i) => i->selected;
+	internal static void ToolbarItem_SetExcluded(AutoCam.ToolbarItem* i, bool value) => i->excluded = value;
+	internal static bool ToolbarItem_GetExcluded(AutoCam.ToolbarItem* i) => i->excluded;
+	internal static void ToolbarItem_SetHidden(AutoCam.ToolbarItem* i, bool value) => i->hidden = value;
+	internal static bool ToolbarItem_GetHidden(AutoCam.ToolbarItem* i) => i->hidden;
+	internal static void ToolbarItem_SetType(AutoCam.ToolbarItem* i, AutoCam.ToolbarItem.Type type) => i->type = type;
+	internal static AutoCam.ToolbarItem.Type ToolbarItem_GetType(AutoCam.ToolbarItem* i) => i->type;
+	internal static void ToolbarItem_SetState(AutoCam.ToolbarItem* i, AutoCam.ToolbarItem.State state) => i->state = state;
+	internal static AutoCam.ToolbarItem.State ToolbarItem_GetState(AutoCam.ToolbarItem* i) => i->state;
+	internal static void ToolbarItem_SetTag(AutoCam.ToolbarItem* i, int tag) => i->tag = tag;
+	internal static AutoCam.ToolbarItem.List* ToolbarItem_GetFlyoutItems(AutoCam.ToolbarItem* i) => i->GetFlyoutItems();
+	internal static bool ToolbarItem_HasFlyoutItems(AutoCam.ToolbarItem* i) => !i->flyoutItems.IsEmpty();
+	internal static void ToolbarItem_Destruct(AutoCam.ToolbarItem* i) => i->Destruct();
 
 	// ToolbarItem.List
-	internal static void dcf(AutoCam.ToolbarItem.List* l) => l->Destruct();
-	internal static void dde(AutoCam.ToolbarItem.List* l, AutoCam.ToolbarItem* item) => l->Append(item);
-	internal static ulong ddf(AutoCam.ToolbarItem.List* l) => l->Count();
-	internal static AutoCam.ToolbarItem* ddg(AutoCam.ToolbarItem.List* l, ulong index) => l->GetAt(index);
-	internal static bool ddh(AutoCam.ToolbarItem.List* l) => l->IsEmpty();
-	internal static void ddi(AutoCam.ToolbarItem.List* l, ulong index, AutoCam.ToolbarItem* item) => l->InsertAt(index, item);
-	internal static void ddj(AutoCam.ToolbarItem.List* l, ulong index) => l->RemoveAt(index);
-	internal static void ddk(AutoCam.ToolbarItem.List* l) => l->RemoveAll();
+	internal static void ToolbarItemList_Destruct(AutoCam.ToolbarItem.List* l) => l->Destruct();
+	internal static void ToolbarItemList_Append(AutoCam.ToolbarItem.List* l, AutoCam.ToolbarItem* item) => l->Append(item);
+	internal static bool ToolbarItemList_IsEmpty(AutoCam.ToolbarItem.List* l) => l->IsEmpty();
+	internal static void ToolbarItemList_InsertAt(AutoCam.ToolbarItem.List* l, ulong index, AutoCam.ToolbarItem* item) => l->InsertAt(index, item);
+	internal static void ToolbarItemList_RemoveAt(AutoCam.ToolbarItem.List* l, ulong index) => l->RemoveAt(index);
+	internal static void ToolbarItemList_RemoveAll(AutoCam.ToolbarItem.List* l) => l->RemoveAll();
 
 	// Toolbar
-	internal static void dgt(AutoCam.Toolbar* t, AutoCam.CameraOperations* ops) => t->SetAutoCam(ops);
-	internal static void dgu(AutoCam.Toolbar* t, AutoCam.Renderer* renderer) => t->SetRenderer(renderer);
-	internal static void ddm(AutoCam.Toolbar* t, int width, int height) => t->SetViewportSize(width, height);
-	internal static AutoCam.Toolbar.Position dbp(AutoCam.Toolbar* t) => t->position;
-	internal static void ddn(AutoCam.Toolbar* t, AutoCam.Toolbar.Position position) => t->position = position;
-	internal static AutoCam.Toolbar.Orientation dbq(AutoCam.Toolbar* t) => t->orientation;
-	internal static void ddo(AutoCam.Toolbar* t, AutoCam.Toolbar.Orientation orientation) => t->orientation = orientation;
-	internal static void dbr(AutoCam.Toolbar* t, AutoCam.Vector2* offset) => t->cornerOffset = *offset;
-	internal static AutoCam.Vector2* dbs(AutoCam.Toolbar* t) => &t->cornerOffset;
-	internal static void dbt(AutoCam.Toolbar* t, AutoCam.Vector2* offset) => t->edgeOffset = *offset;
-	internal static AutoCam.Vector2* dbu(AutoCam.Toolbar* t) => &t->edgeOffset;
-	internal static void dbv(AutoCam.Toolbar* t, float opacity) => t->inactiveOpacity = opacity;
-	internal static float dbw(AutoCam.Toolbar* t) => t->inactiveOpacity;
-	internal static void dbx(AutoCam.Toolbar* t, float opacity) => t->activeOpacity = opacity;
-	internal static float dby(AutoCam.Toolbar* t) => t->activeOpacity;
-	internal static void dbz(AutoCam.Toolbar* t, int width) => t->borderWidth = width;
-	internal static int dca(AutoCam.Toolbar* t) => t->borderWidth;
-	internal static void dcb(AutoCam.Toolbar* t, int padding) => t->padding = padding;
-	internal static int dcc(AutoCam.Toolbar* t) => t->padding;
-	internal static AutoCam.ToolbarItem.List* dcd(AutoCam.Toolbar* t) => &t->items;
-	internal static void ddp(AutoCam.Toolbar* t, bool value) => t->visible = value;
-	internal static bool ddq(AutoCam.Toolbar* t) => t->visible;
+	internal static void Toolbar_SetAutoCam(AutoCam.Toolbar* t, AutoCam.CameraOperations* ops) => t->SetAutoCam(ops);
+	internal static void Toolbar_SetRenderer(AutoCam.Toolbar* t, AutoCam.Renderer* renderer) => t->SetRenderer(renderer);
+	internal static void Toolbar_SetViewportSize(AutoCam.Toolbar* t, int width, int height) => t->SetViewportSize(width, height);
+	internal static AutoCam.Toolbar.Position Toolbar_GetPosition(AutoCam.Toolbar* t) => t->position;
+	internal static void Toolbar_SetPosition(AutoCam.Toolbar* t, AutoCam.Toolbar.Position position) => t->position = position;
+	internal static AutoCam.Toolbar.Orientation Toolbar_GetOrientation(AutoCam.Toolbar* t) => t->orientation;
+	internal static void Toolbar_SetOrientation(AutoCam.Toolbar* t, AutoCam.Toolbar.Orientation orientation) => t->orientation = orientation;
+	internal static void Toolbar_SetCornerOffset(AutoCam.Toolbar* t, AutoCam.Vector2* offset) => t->cornerOffset = *offset;
+	internal static AutoCam.Vector2* Toolbar_GetCornerOffset(AutoCam.Toolbar* t) => &t->cornerOffset;
+	internal static void Toolbar_SetEdgeOffset(AutoCam.Toolbar* t, AutoCam.Vector2* offset) => t->edgeOffset = *offset;
+	internal static AutoCam.Vector2* Toolbar_GetEdgeOffset(AutoCam.Toolbar* t) => &t->edgeOffset;
+	internal static void Toolbar_SetInactiveOpacity(AutoCam.Toolbar* t, float opacity) => t->inactiveOpacity = opacity;
+	internal static float Toolbar_GetInactiveOpacity(AutoCam.Toolbar* t) => t->inactiveOpacity;
+	internal static void Toolbar_SetActiveOpacity(AutoCam.Toolbar* t, float opacity) => t->activeOpacity = opacity;
+	internal static float Toolbar_GetActiveOpacity(AutoCam.Toolbar* t) => t->activeOpacity;
+	internal static void Toolbar_SetBorderWidth(AutoCam.Toolbar* t, int width) => t->borderWidth = width;
+	internal static int Toolbar_GetBorderWidth(AutoCam.Toolbar* t) => t->borderWidth;
+	internal static void Toolbar_SetPadding(AutoCam.Toolbar* t, int padding) => t->padding = padding;
+	internal static int Toolbar_GetPadding(AutoCam.Toolbar* t) => t->padding;
+	internal static void Toolbar_SetVisible(AutoCam.Toolbar* t, bool value) => t->visible = value;
+	internal static bool Toolbar_GetVisible(AutoCam.Toolbar* t) => t->visible;
 
 	// Win32: no resource library is ever loaded.
 	internal static int FreeLibrary(HINSTANCE__* module) => 1;
