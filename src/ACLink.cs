@@ -49,7 +49,7 @@ namespace AutoCamLink
 					AutoCam.ToolbarItem.List* pNative = this._pNative;
 					if (pNative != null) {
 						Module1.ToolbarItemList_Destruct(pNative);
-						Module1.delete((void*)pNative, 24uL);
+						Module1.delete(pNative, 24uL);
 						this._pNative = null;
 					}
 				}
@@ -141,7 +141,7 @@ namespace AutoCamLink
 				AutoCam.ToolbarItem* pNative = this._pNative;
 				if (pNative != null) {
 					Module1.ToolbarItem_Destruct(pNative);
-					Module1.delete((void*)pNative, 280uL);
+					Module1.delete(pNative, 280uL);
 					this._pNative = null;
 				}
 			}
@@ -274,7 +274,7 @@ namespace AutoCamLink
 		}
 		public unsafe string ToolTip {
 			get {
-				string toolTip = new String(Module1.NativeCharBuffer_GetChars((NativeCharBuffer*)Module1.ToolbarItem_GetToolTip(this._pNative)));
+				string toolTip = new String(Module1.NativeCharBuffer_GetChars(Module1.ToolbarItem_GetToolTip(this._pNative)));
 				GC.KeepAlive(this);
 				return toolTip;
 			}
@@ -333,7 +333,7 @@ namespace AutoCamLink
 				AutoCam.Toolbar* pNative = this._pNative;
 				if (pNative != null) {
 					pNative->Destruct();
-					Module1.delete((void*)pNative, (ulong)sizeof(AutoCam.Toolbar));
+					Module1.delete(pNative, (ulong)sizeof(AutoCam.Toolbar));
 					this._pNative = null;
 				}
 			}
@@ -543,7 +543,7 @@ namespace AutoCamLink
 		public abstract void On3DControllerNavigationModeChanged(SpaceMouseParameters.eNavigationMode_t newMode);
 		protected unsafe SpaceMouse SpaceMouse_P {
 			get {
-				return new SpaceMouse(Module1.ControllerObserver_GetController((AutoCam.Cam3DControllerObserver*) this._pObserver), (object)this);
+				return new SpaceMouse(Module1.ControllerObserver_GetController((AutoCam.Cam3DControllerObserver*) this._pObserver), this);
 			}
 		}
 	}
@@ -691,7 +691,7 @@ namespace AutoCamLink
 
 	public class LookMoveTool : LookTool
 	{
-		private unsafe AutoCam.LookMoveTool* Native2 => (AutoCam.LookMoveTool*)this.BaseTool();
+		private unsafe AutoCam.LookMoveTool* Native => (AutoCam.LookMoveTool*)this.BaseTool();
 		internal unsafe LookMoveTool(AutoCam.LookMoveTool* pTool) : base((AutoCam.LookTool*)pTool)
 		{
 		}
@@ -716,7 +716,7 @@ namespace AutoCamLink
 
 	public class LookAtTool : Tool
 	{
-		private unsafe AutoCam.LookAtTool* Native2 => (AutoCam.LookAtTool*)this.BaseTool();
+		private unsafe AutoCam.LookAtTool* Native => (AutoCam.LookAtTool*)this.BaseTool();
 		internal unsafe LookAtTool(AutoCam.LookAtTool* pTool) : base((AutoCam.Tool*)pTool)
 		{
 		}
@@ -848,7 +848,7 @@ namespace AutoCamLink
 
 	public class MouseWheelZoomTool : ZoomTool
 	{
-		private unsafe AutoCam.MouseWheelZoomTool* Native2 => (AutoCam.MouseWheelZoomTool*)this.BaseTool();
+		private unsafe AutoCam.MouseWheelZoomTool* Native => (AutoCam.MouseWheelZoomTool*)this.BaseTool();
 		internal unsafe MouseWheelZoomTool(AutoCam.MouseWheelZoomTool* pTool) : base((AutoCam.ZoomTool*)pTool)
 		{
 		}

@@ -293,7 +293,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe void ReleaseAllocatorBg(std.NativeByteBuffer._Bxty* buffer)
+	internal static unsafe void ReleaseByteBxtyAllocator(std.NativeByteBuffer._Bxty* buffer)
 	{
 	}
 
@@ -413,32 +413,32 @@ internal partial class Module1
 		GdipFree(in_pVoid);
 	}
 
-	internal static unsafe void DestroyDzElements(std.Vector2List* list)
+	internal static unsafe void DestroyVector2Elements(std.Vector2List* list)
 	{
 		TidyVector2List(list);
 	}
 
-	internal static unsafe void DestroyEaElements(std.FaceList* list)
+	internal static unsafe void DestroyFaceElements(std.FaceList* list)
 	{
 		TidyFaceList(list);
 	}
 
-	internal static unsafe void DestroyEbElements(std.Vector3List* list)
+	internal static unsafe void DestroyVector3Elements(std.Vector3List* list)
 	{
 		TidyVector3List(list);
 	}
 
-	internal static unsafe void DestroyBcElements(std.ObjectList* list)
+	internal static unsafe void DestroyObjectElements(std.ObjectList* list)
 	{
 		TidyObjectList(list);
 	}
 
-	internal static unsafe void DestroyEcElements(std.MaterialList* list)
+	internal static unsafe void DestroyMaterialElements(std.MaterialList* list)
 	{
 		TidyMaterialList(list);
 	}
 
-	internal static unsafe void DestroyEdElements(std.IntList* list)
+	internal static unsafe void DestroyIntElements(std.IntList* list)
 	{
 		ReleaseStorage(list);
 	}
@@ -468,32 +468,32 @@ internal partial class Module1
 		return 9223372036854775807uL;
 	}
 
-	internal static unsafe ulong MaxCountOfEdItems(std.IntList* list)
+	internal static unsafe ulong MaxCountOfIntItems(std.IntList* list)
 	{
 		return 4611686018427387903uL;
 	}
 
-	internal static unsafe ulong MaxCountOfDzItems(std.Vector2List* list)
+	internal static unsafe ulong MaxCountOfVector2Items(std.Vector2List* list)
 	{
 		return 1152921504606846975uL;
 	}
 
-	internal static unsafe ulong MaxCountOfEaItems(std.FaceList* list)
+	internal static unsafe ulong MaxCountOfFaceItems(std.FaceList* list)
 	{
 		return 177372539170284150uL;
 	}
 
-	internal static unsafe ulong MaxCountOfEbItems(std.Vector3List* list)
+	internal static unsafe ulong MaxCountOfVector3Items(std.Vector3List* list)
 	{
 		return 768614336404564650uL;
 	}
 
-	internal static unsafe ulong MaxCountOfBcItems(std.ObjectList* list)
+	internal static unsafe ulong MaxCountOfObjectItems(std.ObjectList* list)
 	{
 		return 32476662101601323uL;
 	}
 
-	internal static unsafe ulong MaxCountOfEcItems(std.MaterialList* list)
+	internal static unsafe ulong MaxCountOfMaterialItems(std.MaterialList* list)
 	{
 		return 33177597254873294uL;
 	}
@@ -865,7 +865,7 @@ internal partial class Module1
 	{
 		if (LockHandle != null)
 		{
-			return (ValueType)GCHandle.FromIntPtr(new IntPtr(LockHandle));
+			return GCHandle.FromIntPtr(new IntPtr(LockHandle));
 		}
 		return null;
 	}
@@ -1054,7 +1054,7 @@ internal partial class Module1
 	internal static bool ShouldRunNativeStartup()
 	{
 		int num;
-		if ((IsDefaultDomain() && !DefaultDomainInitialized) || (IsNativeStartupAllowed() && !NativeStartupStarted && (int)__scrt_current_native_startup_state == 0))
+		if ((IsDefaultDomain() && !DefaultDomainInitialized) || (IsNativeStartupAllowed() && !NativeStartupStarted && __scrt_current_native_startup_state == 0))
 		{
 			num = 1;
 		}
@@ -1071,17 +1071,17 @@ internal partial class Module1
 		return NativeStartupFlag;
 	}
 
-	internal static void ResetCounterX()
+	internal static void ResetExitHookArmed()
 	{
 		ExitHookArmed = 0;
 	}
 
-	internal static void ResetCounterY()
+	internal static void ResetExitHookFired()
 	{
 		ExitHookFired = 0;
 	}
 
-	internal static void ClearFlagZ()
+	internal static void ClearModuleFlag()
 	{
 		ModuleFlag = false;
 	}

@@ -239,7 +239,7 @@ namespace AutoCamLink
                 {
                     if (Module1.ToolbarItem_GetTag(Module1.ToolbarItemList_GetAt(items, index)) == (int)tag)
                     {
-                        string result = new string(Module1.NativeCharBuffer_GetChars((NativeCharBuffer*)Module1.ToolbarItem_GetToolTip(Module1.ToolbarItemList_GetAt(items, index))));
+                        string result = new string(Module1.NativeCharBuffer_GetChars(Module1.ToolbarItem_GetToolTip(Module1.ToolbarItemList_GetAt(items, index))));
                         GC.KeepAlive(this);
                         return result;
                     }

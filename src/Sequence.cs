@@ -212,7 +212,7 @@ namespace AutoCamLink
 		{
 			get
 			{
-				string result = new string(((NativeCharBuffer*)this._pSequence->GetName())->c_str());
+				string result = new string(this._pSequence->GetName()->c_str());
 				GC.KeepAlive(this);
 				return result;
 			}

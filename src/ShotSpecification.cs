@@ -228,7 +228,7 @@ namespace AutoCamLink
         {
             get
             {
-                string result = new string(((NativeCharBuffer*)_pSpec->Name)->c_str());
+                string result = new string(_pSpec->Name->c_str());
                 GC.KeepAlive(this);
                 return result;
             }

@@ -259,7 +259,7 @@ namespace AutoCamLink
 		{
 			get
 			{
-				string result = new string(((NativeCharBuffer*)this._pStory->GetName())->c_str());
+				string result = new string(this._pStory->GetName()->c_str());
 				GC.KeepAlive(this);
 				return result;
 			}

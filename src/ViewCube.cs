@@ -75,7 +75,7 @@ namespace AutoCamLink
             {
                 unsafe
                 {
-                    string result = new string((sbyte*) _pViewCube->ActiveUCS);
+                    string result = new string(_pViewCube->ActiveUCS);
                     GC.KeepAlive(this);
                     return result;
                 }

@@ -206,7 +206,7 @@ namespace AutoCamLink
 
         public unsafe string GetTooltip()
         {
-            string result = new string(Module1.NativeCharBuffer_GetChars((NativeCharBuffer*)Module1.ViewManager_GetTooltip(this._pManager)));
+            string result = new string(Module1.NativeCharBuffer_GetChars(Module1.ViewManager_GetTooltip(this._pManager)));
             GC.KeepAlive(this);
             return result;
         }
