@@ -52,10 +52,8 @@ namespace AutoCamLink
             AutoCam.Vector2 *pOld = _pNative;
 
             if (null != pOld) {
-               AutoCam.Vector2 *pObject = pOld;
-
-               Module1.Vector2_Destruct(pObject);
-               Module1.delete(pObject, 16UL);
+               Module1.Vector2_Destruct(pOld);
+               Module1.delete(pOld, 16UL);
 
                _pNative = null;
             }
@@ -225,10 +223,8 @@ namespace AutoCamLink
             AutoCam.Box2 *pOld = _pConstNative;
 
             if (null != pOld) {
-               AutoCam.Box2 *pObject = pOld;
-
-               Module1.Box2_Destruct(pObject);
-               Module1.delete(pObject, 32UL);
+               Module1.Box2_Destruct(pOld);
+               Module1.delete(pOld, 32UL);
 
                _pNative = null;
                _pConstNative = null;
@@ -412,10 +408,8 @@ namespace AutoCamLink
             AutoCam.CameraParameters *pOld = _pConst;
 
             if (null != pOld) {
-               AutoCam.CameraParameters *pObject = pOld;
-
-               Module1.CameraParameters_Destruct(pObject);
-               Module1.delete(pObject, 184UL);
+               Module1.CameraParameters_Destruct(pOld);
+               Module1.delete(pOld, 184UL);
 
                _pWritable = null;
                _pConst = null;

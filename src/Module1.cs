@@ -103,19 +103,19 @@ internal partial class Module1
 		{
 			ThrowLengthError();
 		}
-		ulong num = count * 32;
+		ulong byteCount = count * 32;
 		void* result;
-		if (num == 0L)
+		if (byteCount == 0L)
 		{
 			result = null;
 		}
-		else if (num >= 4096L)
+		else if (byteCount >= 4096L)
 		{
-			result = AllocateLarge(num);
+			result = AllocateLarge(byteCount);
 		}
 		else
 		{
-			result = @new(num);
+			result = @new(byteCount);
 		}
 		return (std.StdRecordArray*)result;
 	}
@@ -126,19 +126,19 @@ internal partial class Module1
 		{
 			ThrowLengthError();
 		}
-		ulong num = count * 2;
+		ulong byteCount = count * 2;
 		void* result;
-		if (num == 0L)
+		if (byteCount == 0L)
 		{
 			result = null;
 		}
-		else if (num >= 4096L)
+		else if (byteCount >= 4096L)
 		{
-			result = AllocateLarge(num);
+			result = AllocateLarge(byteCount);
 		}
 		else
 		{
-			result = @new(num);
+			result = @new(byteCount);
 		}
 		return (char*)result;
 	}
@@ -504,19 +504,19 @@ internal partial class Module1
 		{
 			ThrowLengthError();
 		}
-		ulong num = count * 4;
+		ulong byteCount = count * 4;
 		void* result;
-		if (num == 0L)
+		if (byteCount == 0L)
 		{
 			result = null;
 		}
-		else if (num >= 4096L)
+		else if (byteCount >= 4096L)
 		{
-			result = AllocateLarge(num);
+			result = AllocateLarge(byteCount);
 		}
 		else
 		{
-			result = @new(num);
+			result = @new(byteCount);
 		}
 		return (int*)result;
 	}
@@ -553,19 +553,19 @@ internal partial class Module1
 		{
 			ThrowLengthError();
 		}
-		ulong num = count * 16;
+		ulong byteCount = count * 16;
 		void* result;
-		if (num == 0L)
+		if (byteCount == 0L)
 		{
 			result = null;
 		}
-		else if (num >= 4096L)
+		else if (byteCount >= 4096L)
 		{
-			result = AllocateLarge(num);
+			result = AllocateLarge(byteCount);
 		}
 		else
 		{
-			result = @new(num);
+			result = @new(byteCount);
 		}
 		return (Vector2*)result;
 	}
@@ -576,19 +576,19 @@ internal partial class Module1
 		{
 			ThrowLengthError();
 		}
-		ulong num = count * 104;
+		ulong byteCount = count * 104;
 		void* result;
-		if (num == 0L)
+		if (byteCount == 0L)
 		{
 			result = null;
 		}
-		else if (num >= 4096L)
+		else if (byteCount >= 4096L)
 		{
-			result = AllocateLarge(num);
+			result = AllocateLarge(byteCount);
 		}
 		else
 		{
-			result = @new(num);
+			result = @new(byteCount);
 		}
 		return (tFace*)result;
 	}
@@ -599,19 +599,19 @@ internal partial class Module1
 		{
 			ThrowLengthError();
 		}
-		ulong num = count * 24;
+		ulong byteCount = count * 24;
 		void* result;
-		if (num == 0L)
+		if (byteCount == 0L)
 		{
 			result = null;
 		}
-		else if (num >= 4096L)
+		else if (byteCount >= 4096L)
 		{
-			result = AllocateLarge(num);
+			result = AllocateLarge(byteCount);
 		}
 		else
 		{
-			result = @new(num);
+			result = @new(byteCount);
 		}
 		return (Vector3*)result;
 	}
@@ -622,19 +622,19 @@ internal partial class Module1
 		{
 			ThrowLengthError();
 		}
-		ulong num = count * 568;
+		ulong byteCount = count * 568;
 		void* result;
-		if (num == 0L)
+		if (byteCount == 0L)
 		{
 			result = null;
 		}
-		else if (num >= 4096L)
+		else if (byteCount >= 4096L)
 		{
-			result = AllocateLarge(num);
+			result = AllocateLarge(byteCount);
 		}
 		else
 		{
-			result = @new(num);
+			result = @new(byteCount);
 		}
 		return (t3DObject*)result;
 	}
@@ -645,29 +645,29 @@ internal partial class Module1
 		{
 			ThrowLengthError();
 		}
-		ulong num = count * 556;
+		ulong byteCount = count * 556;
 		void* result;
-		if (num == 0L)
+		if (byteCount == 0L)
 		{
 			result = null;
 		}
-		else if (num >= 4096L)
+		else if (byteCount >= 4096L)
 		{
-			result = AllocateLarge(num);
+			result = AllocateLarge(byteCount);
 		}
 		else
 		{
-			result = @new(num);
+			result = @new(byteCount);
 		}
 		return (tMaterialInfo*)result;
 	}
 
 	internal static unsafe void ReleaseEsBuffer(std.StdBufferEs* buffer)
 	{
-		ulong num = (ulong)(*(long*)buffer);
-		if (num != 0L)
+		ulong storage = (ulong)(*(long*)buffer);
+		if (storage != 0L)
 		{
-			ReleaseStorage(num);
+			ReleaseStorage(storage);
 		}
 	}
 
@@ -883,16 +883,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsInitialized()
 	{
-		int num;
-		if (GetLockObject() != null)
-		{
-			num = 1;
-		}
-		else
-		{
-			num = 0;
-		}
-		return (byte)num != 0;
+		return GetLockObject() != null;
 	}
 
 	[DebuggerStepThrough]
@@ -980,9 +971,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
-		if (InitializeAndCheck() == flag)
+		if (InitializeAndCheck())
 		{
 			IntPtr block = Marshal.AllocHGlobal(256);
 			ExitListBegin = (delegate*<void>*)EncodePointer(block.ToPointer());
@@ -997,8 +987,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (InitializeAndCheck() == flag)
+		if (InitializeAndCheck())
 		{
 			IntPtr block = Marshal.AllocHGlobal(256);
 			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(block.ToPointer());
@@ -1031,8 +1020,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool __scrt_is_safe_for_managed_code()
 	{
-		uint num = __scrt_native_dllmain_reason;
-		switch (num)
+		switch (__scrt_native_dllmain_reason)
 		{
 		case 0u:
 		case 1u:
@@ -1053,16 +1041,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool ShouldRunNativeStartup()
 	{
-		int num;
-		if ((IsDefaultDomain() && !DefaultDomainInitialized) || (IsNativeStartupAllowed() && !NativeStartupStarted && __scrt_current_native_startup_state == 0))
-		{
-			num = 1;
-		}
-		else
-		{
-			num = 0;
-		}
-		return (byte)num != 0;
+		return (IsDefaultDomain() && !DefaultDomainInitialized) || (IsNativeStartupAllowed() && !NativeStartupStarted && __scrt_current_native_startup_state == 0);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

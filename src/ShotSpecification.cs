@@ -400,10 +400,7 @@ namespace AutoCamLink
 
                 for (int index = 0; index < count; ++index)
                 {
-                    ulong ii = (ulong)(index);
-
-                    ST *pSpec = _pSpec;
-                    list.Add(new RecordedElement(pSpec->RecordedElements.Item(ii)));
+                    list.Add(new RecordedElement(_pSpec->RecordedElements.Item((ulong)index)));
                 }
 
                 GC.KeepAlive(this);
