@@ -137,7 +137,7 @@ namespace AutoCamLink
       {
          get
          {
-            return *(double*)_rNative;
+            return _rNative->x;
          }
          set
          {
@@ -147,7 +147,7 @@ namespace AutoCamLink
                throw new InvalidOperationException("Can not modify a \"const\" object");
             }
 
-            *(double*)pWrite = value;
+            pWrite->x = value;
          }
       }
       private unsafe AutoCam.Vector2 *_rNative;

@@ -24,7 +24,7 @@ namespace AutoCamLink
 		// cursors
 		private Cursor[] m_cursors;
 
-		private readonly Dictionary<eStringID_t, IntPtr> m_overiddenStrings = new Dictionary<eStringID_t, IntPtr>();
+		private readonly Dictionary<eStringID_t, IntPtr> m_overriddenStrings = new Dictionary<eStringID_t, IntPtr>();
 
 		private static ACResource gInstance = null;
 
@@ -99,11 +99,11 @@ namespace AutoCamLink
 		private void Cleanup()
 		{
 			FreeResourceLibrary();
-			foreach (IntPtr text in m_overiddenStrings.Values)
+			foreach (IntPtr text in m_overriddenStrings.Values)
 			{
 				Marshal.FreeHGlobal(text);
 			}
-			m_overiddenStrings.Clear();
+			m_overriddenStrings.Clear();
 			foreach (Cursor cursor in m_cursors)
 			{
 				cursor?.Dispose();
@@ -119,17 +119,17 @@ namespace AutoCamLink
 		internal static string GetOverriddenString(eStringID_t idString)
 		{
 			IntPtr text;
-			return gInstance != null && gInstance.m_overiddenStrings.TryGetValue(idString, out text) ? Marshal.PtrToStringAuto(text) : null;
+			return gInstance != null && gInstance.m_overriddenStrings.TryGetValue(idString, out text) ? Marshal.PtrToStringAuto(text) : null;
 		}
 
 		public void SetManagedString(eStringID_t idString, string stringName)
 		{
 			IntPtr old;
-			if (m_overiddenStrings.TryGetValue(idString, out old))
+			if (m_overriddenStrings.TryGetValue(idString, out old))
 			{
 				Marshal.FreeHGlobal(old);
 			}
-			m_overiddenStrings[idString] = Marshal.StringToHGlobalAuto(stringName);
+			m_overriddenStrings[idString] = Marshal.StringToHGlobalAuto(stringName);
 			System.GC.KeepAlive(this);
 			return;
 		}

@@ -248,7 +248,7 @@ internal partial class Module1
 		FreeStringData(*(long*)block - 24);
 	}
 
-	internal static void ThrowHResultFailure()
+	internal static void ThrowOutOfMemory()
 	{
 		ThrowHResult(-2147024882);
 	}
@@ -408,9 +408,9 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe void FreeGdipMemory(void* in_pVoid)
+	internal static unsafe void FreeGdipMemory(void* memory)
 	{
-		GdipFree(in_pVoid);
+		GdipFree(memory);
 	}
 
 	internal static unsafe void DestroyVector2Elements(std.Vector2List* list)
@@ -440,7 +440,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyIntElements(std.IntList* list)
 	{
-		ReleaseStorage(list);
+		TidyIntList(list);
 	}
 
 	internal static unsafe void CopyVector2Range(Vector2* _First, Vector2* _Last, std.Vector2Allocator* allocator)
@@ -861,7 +861,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ValueType GetStoredValue()
+	internal static unsafe ValueType GetLockHandle()
 	{
 		if (LockHandle != null)
 		{
@@ -872,7 +872,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void SetStoredValue(object value)
+	internal static unsafe void SetLockObject(object value)
 	{
 		LockHandle = null;
 		StoreLockObject(value);
@@ -892,7 +892,7 @@ internal partial class Module1
 	{
 		if (!IsInitialized())
 		{
-			SetStoredValue(new object());
+			SetLockObject(new object());
 			LockRefCount = 0;
 		}
 		LockRefCount = LockRefCount + 1;
@@ -1041,7 +1041,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool ShouldRunNativeStartup()
 	{
-		return (IsDefaultDomain() && !DefaultDomainInitialized) || (IsNativeStartupAllowed() && !NativeStartupStarted && __scrt_current_native_startup_state == 0);
+		return (IsDefaultDomain() && !DefaultDomainInitialized) || (IsNativeStartupAllowed() && !NativeStartupStarted && __scrt_current_native_startup_state == __scrt_native_startup_state.Uninitialized);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

@@ -73,9 +73,8 @@ namespace AutoCamLink
 			{
 				if (this._mpParent == null)
 				{
-					AutoCam.RewindHistory* ptr = pHistory;
-					ptr->Destruct();
-					Module1.delete(ptr, 416ul);
+					pHistory->Destruct();
+					Module1.delete(pHistory, 416ul);
 					this._pHistory = null;
 				}
 			}

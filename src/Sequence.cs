@@ -71,9 +71,8 @@ namespace AutoCamLink
 			{
 				if (this._mpParent == null)
 				{
-					AutoCam.Sequence* ptr = pSequence;
-					ptr->Destruct();
-					Module1.delete(ptr, 56ul);
+					pSequence->Destruct();
+					Module1.delete(pSequence, 56ul);
 					this._pSequence = null;
 				}
 			}

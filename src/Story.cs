@@ -98,9 +98,8 @@ namespace AutoCamLink
 				AutoCam.Story* pStory = this._pStory;
 				if (pStory != null)
 				{
-					AutoCam.Story* ptr = pStory;
-					ptr->Destruct();
-					Module1.delete(ptr, 56ul);
+					pStory->Destruct();
+					Module1.delete(pStory, 56ul);
 					this._pStory = null;
 				}
 			}

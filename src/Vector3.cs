@@ -152,7 +152,7 @@ namespace AutoCamLink
 		{
 			get
 			{
-				return *(double*)_rNative;
+				return _rNative->x;
 			}
 			set
 			{
@@ -161,7 +161,7 @@ namespace AutoCamLink
 				{
 					throw new InvalidOperationException("Can not modify a \"const\" object");
 				}
-				*(double*)writable = value;
+				writable->x = value;
 			}
 		}
 

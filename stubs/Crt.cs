@@ -119,7 +119,7 @@ internal unsafe partial class Module1
 	internal static void TidyFaceList(std.FaceList* list) => Tidy((void**)list);
 	internal static void TidyObjectList(std.ObjectList* list) => Tidy((void**)list);
 	internal static void TidyMaterialList(std.MaterialList* list) => Tidy((void**)list);
-	internal static void ReleaseStorage(std.IntList* list) => Tidy((void**)list);
+	internal static void TidyIntList(std.IntList* list) => Tidy((void**)list);
 	internal static void ReleaseStorage(ulong address) => delete((void*)address, 0);
 
 	// atexit for managed code: records the callback at the end of the exit list.

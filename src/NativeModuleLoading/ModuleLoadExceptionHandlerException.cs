@@ -34,30 +34,30 @@ namespace NativeModuleLoading
 
         public override string ToString()
         {
-            string str;
+            string innerExceptionText;
             if (this.InnerException != null)
             {
-                str = this.InnerException.ToString();
+                innerExceptionText = this.InnerException.ToString();
             }
             else
             {
-                str = string.Empty;
+                innerExceptionText = string.Empty;
             }
-            string text;
+            string nestedExceptionText;
             if (this.NestedException != null)
             {
-                text = this.NestedException.ToString();
+                nestedExceptionText = this.NestedException.ToString();
             }
             else
             {
-                text = string.Empty;
+                nestedExceptionText = string.Empty;
             }
             return string.Format(formatString, new object[]
             {
                 base.GetType(),
                 this.Message ?? string.Empty,
-                str,
-                text
+                innerExceptionText,
+                nestedExceptionText
             });
         }
 

@@ -12,18 +12,18 @@ namespace NativeModuleLoading
         [SecuritySafeCritical]
         internal void AddHandler(EventHandler handler)
         {
-            bool flag = false;
+            bool lockTaken = false;
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
                 RuntimeHelpers.PrepareConstrainedRegions();
-                Monitor.Enter(ModuleUninitializer.@lock, ref flag);
+                Monitor.Enter(ModuleUninitializer.@lock, ref lockTaken);
                 RuntimeHelpers.PrepareDelegate(handler);
                 base.Push(handler);
             }
             finally
             {
-                if (flag)
+                if (lockTaken)
                 {
                     Monitor.Exit(ModuleUninitializer.@lock);
                 }
@@ -39,21 +39,21 @@ namespace NativeModuleLoading
         [SecuritySafeCritical]
         private ModuleUninitializer()
         {
-            EventHandler value = new EventHandler(this.SingletonDomainUnload);
-            AppDomain.CurrentDomain.DomainUnload += value;
-            AppDomain.CurrentDomain.ProcessExit += value;
+            EventHandler unloadHandler = new EventHandler(this.SingletonDomainUnload);
+            AppDomain.CurrentDomain.DomainUnload += unloadHandler;
+            AppDomain.CurrentDomain.ProcessExit += unloadHandler;
         }
 
         [PrePrepareMethod]
         [SecurityCritical]
         private void SingletonDomainUnload(object source, EventArgs arguments)
         {
-            bool flag = false;
+            bool lockTaken = false;
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
                 RuntimeHelpers.PrepareConstrainedRegions();
-                Monitor.Enter(ModuleUninitializer.@lock, ref flag);
+                Monitor.Enter(ModuleUninitializer.@lock, ref lockTaken);
                 IEnumerator enumerator = base.GetEnumerator();
                 try
                 {
@@ -73,7 +73,7 @@ namespace NativeModuleLoading
             }
             finally
             {
-                if (flag)
+                if (lockTaken)
                 {
                     Monitor.Exit(ModuleUninitializer.@lock);
                 }

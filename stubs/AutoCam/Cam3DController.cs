@@ -11,7 +11,7 @@ namespace AutoCam
 		internal RewindHistory* history;
 		internal std.PointerVector observers;
 		// The controller key that each 3D mouse button is mapped to.
-		internal fixed int keyMap[0x26];
+		internal fixed int keyMap[(int)AutoCamLink.SpaceMouse.eSpaceMouseID_t.ID_SM_TOTAL_COUNT];
 
 		private Cam3DController* Self
 		{

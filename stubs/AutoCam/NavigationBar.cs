@@ -170,7 +170,8 @@ namespace AutoCam
 		internal ToolbarItem* NewItem(NavBarItem tag, ToolbarItem.Type type, StringID stringId)
 		{
 			var item = (ToolbarItem*)Module1.@new((ulong)sizeof(ToolbarItem));
-			item->width = item->height = AutoCamLink.NavigationBar.COMMON_ITEM_WIDTH;
+			item->width = AutoCamLink.NavigationBar.COMMON_ITEM_WIDTH;
+			item->height = AutoCamLink.NavigationBar.COMMON_ITEM_HEIGHT;
 			item->tag = (int)tag;
 			item->type = type;
 			item->state = ToolbarItem.State.Enabled;

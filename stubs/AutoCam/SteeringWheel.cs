@@ -21,7 +21,7 @@ namespace AutoCam
 		public SteeringWheel* Construct()
 		{
 			enabled = true;
-			wheelType = 2; // Full
+			wheelType = (int)AutoCamLink.SteeringWheel.eWheelType_t.Full;
 			parameters.walkSpeedFactor = 1.0;
 			return Self;
 		}
