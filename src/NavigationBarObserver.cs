@@ -58,18 +58,18 @@ namespace AutoCamLink
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsItemHidden(int tag)
         {
-            byte b;
+            bool hidden;
             AutoCam.NavigationBar* pOwner = Module1.NavigationBarObserver_GetOwner((AutoCam.NavigationBarObserver*)_pNative);
             if (pOwner == null)
             {
-                b = 0;
+                hidden = false;
             }
             else
             {
-                b = (byte)(Module1.NavigationBar_IsItemHidden(pOwner, tag) ? 1 : 0);
+                hidden = Module1.NavigationBar_IsItemHidden(pOwner, tag);
             }
             GC.KeepAlive(this);
-            return (uint)b != 0;
+            return hidden;
         }
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -285,16 +285,16 @@ namespace AutoCamLink
             return result;
         }
 
-        private unsafe GVC _getGeometryPartDirection(int n)
+        private unsafe GVC _getGeometryPartDirection(int partIndex)
         {
-            GVC result = _pViewCube->GetGeometryPartDirection(n);
+            GVC result = _pViewCube->GetGeometryPartDirection(partIndex);
             GC.KeepAlive(this);
             return result;
         }
 
-        private unsafe int _getGeometryPartIndex(GVC d)
+        private unsafe int _getGeometryPartIndex(GVC direction)
         {
-            int result = _pViewCube->GetGeometryPartIndex(d);
+            int result = _pViewCube->GetGeometryPartIndex(direction);
             GC.KeepAlive(this);
             return result;
         }

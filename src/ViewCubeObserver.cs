@@ -68,7 +68,7 @@ namespace AutoCamLink
         }
 
         // Leaves the cube it observes, then frees the handle and the peer, once.
-        private unsafe void DestroyObject()
+        private unsafe void ReleaseNative()
         {
             if (_pObserver != null)
             {
@@ -91,9 +91,9 @@ namespace AutoCamLink
 
         #endregion Operators
 
-        private void Release()
+        private void Destroy()
         {
-            DestroyObject();
+            ReleaseNative();
         }
 
         protected unsafe ViewCube ViewCube_P
@@ -115,11 +115,11 @@ namespace AutoCamLink
         {
             if (disposing)
             {
-                this.Release();
+                this.Destroy();
             }
             else
             {
-                this.DestroyObject();
+                this.ReleaseNative();
             }
         }
     }
