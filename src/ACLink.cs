@@ -69,9 +69,7 @@ namespace AutoCamLink
 			public unsafe void Append(ToolbarItem item)
 			{
 				_pLst.Add(item); 
-				AutoCam.ToolbarItem.List* pList = this._pNative;
-				AutoCam.ToolbarItem* pItem = item.op_Implicit();
-				Module1.ToolbarItemList_Append(pList, pItem);
+				Module1.ToolbarItemList_Append(this._pNative, item.op_Implicit());
 				GC.KeepAlive(this);
 			}
 			public unsafe int Count {
@@ -88,8 +86,7 @@ namespace AutoCamLink
 					GC.KeepAlive(this);
 					return cached;
 				}
-				AutoCam.ToolbarItem.List* pList = this._pNative;
-				ToolbarItem item = new ToolbarItem(this, Module1.ToolbarItemList_GetAt(pList, (ulong)index));
+				ToolbarItem item = new ToolbarItem(this, Module1.ToolbarItemList_GetAt(this._pNative, (ulong)index));
 				GC.KeepAlive(this);
 				return item;
 			}
@@ -104,9 +101,7 @@ namespace AutoCamLink
 			public unsafe void InsertAt(int index, ToolbarItem item)
 			{
 				_pLst.Insert(index, item); 
-				AutoCam.ToolbarItem.List* pList = this._pNative;
-				AutoCam.ToolbarItem* pItem = item.op_Implicit();
-				Module1.ToolbarItemList_InsertAt(pList, (ulong)index, pItem);
+				Module1.ToolbarItemList_InsertAt(this._pNative, (ulong)index, item.op_Implicit());
 				GC.KeepAlive(this);
 			}
 			public unsafe void RemoveAt(int index)
@@ -352,16 +347,12 @@ namespace AutoCamLink
 
 		public unsafe void SetAutoCam(CameraOps autocam)
 		{
-			AutoCam.Toolbar* pToolbar = this._pNative;
-			AutoCam.CameraOperations* pCameraOps = autocam.op_Implicit();
-			Module1.Toolbar_SetAutoCam(pToolbar, pCameraOps);
+			Module1.Toolbar_SetAutoCam(this._pNative, autocam.op_Implicit());
 			GC.KeepAlive(this);
 		}
 		public unsafe void SetRenderer(AcRenderer renderer)
 		{
-			AutoCam.Toolbar* pToolbar = this._pNative;
-			AutoCam.Renderer* pRenderer = renderer.op_Implicit();
-			Module1.Toolbar_SetRenderer(pToolbar, pRenderer);
+			Module1.Toolbar_SetRenderer(this._pNative, renderer.op_Implicit());
 			GC.KeepAlive(this);
 		}
 		public unsafe void SetViewportSize(int viewportWidth, int viewportHeight)
@@ -396,9 +387,7 @@ namespace AutoCamLink
 		
 		public unsafe Vector2 CornerOffset {
 			set {
-				AutoCam.Toolbar* pToolbar = this._pNative;
-				AutoCam.Vector2* pOffset = value.op_Implicit();
-				Module1.Toolbar_SetCornerOffset(pToolbar, pOffset);
+				Module1.Toolbar_SetCornerOffset(this._pNative, value.op_Implicit());
 				GC.KeepAlive(this);
 			}
 			get {
@@ -410,9 +399,7 @@ namespace AutoCamLink
 		
 		public unsafe Vector2 EdgeOffset {
 			set {
-				AutoCam.Toolbar* pToolbar = this._pNative;
-				AutoCam.Vector2* pOffset = value.op_Implicit();
-				Module1.Toolbar_SetEdgeOffset(pToolbar, pOffset);
+				Module1.Toolbar_SetEdgeOffset(this._pNative, value.op_Implicit());
 				GC.KeepAlive(this);
 			}
 			get {

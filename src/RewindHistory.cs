@@ -88,9 +88,7 @@ namespace AutoCamLink
 		/// cameras.</param>
 		public unsafe void SetAutoCam(CameraOps camOps)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
-			AutoCam.CameraOperations* camOpsPtr = camOps.op_Implicit();
-			pHistory->SetAutoCam(camOpsPtr);
+			this._pHistory->SetAutoCam(camOps.op_Implicit());
 			GC.KeepAlive(this);
 		}
 
@@ -101,9 +99,7 @@ namespace AutoCamLink
 		/// <param name="renderer">The renderer to be used to display the timeline.</param>
 		public unsafe void SetRenderer(AcRenderer renderer)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
-			AutoCam.Renderer* rendererPtr = renderer.op_Implicit();
-			pHistory->SetRenderer(rendererPtr);
+			this._pHistory->SetRenderer(renderer.op_Implicit());
 			GC.KeepAlive(this);
 		}
 
@@ -114,9 +110,7 @@ namespace AutoCamLink
 		/// <returns>The number of elements now in the history.</returns>
 		public unsafe int AddHistoryElement(CameraParameters elementCamera)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
-			AutoCam.CameraParameters* elementCameraPtr = elementCamera.op_Implicit();
-			int result = pHistory->AddHistoryElement(elementCameraPtr, null);
+			int result = this._pHistory->AddHistoryElement(elementCamera.op_Implicit(), null);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -126,8 +120,7 @@ namespace AutoCamLink
 		/// </summary>
 		public unsafe void ClearHistory()
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
-			pHistory->ClearHistory();
+			this._pHistory->ClearHistory();
 			GC.KeepAlive(this);
 		}
 
@@ -138,8 +131,7 @@ namespace AutoCamLink
 		/// <returns>The new total number of elements in the history.</returns>
 		public unsafe int RemoveHistoryElements(int count)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
-			int result = pHistory->RemoveHistoryElements(count);
+			int result = this._pHistory->RemoveHistoryElements(count);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -150,9 +142,7 @@ namespace AutoCamLink
 		/// <param name="camera">The current camera being viewed.</param>
 		public unsafe void Draw(CameraParameters camera)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
-			AutoCam.CameraParameters* cameraPtr = camera.op_Implicit();
-			pHistory->Draw(cameraPtr);
+			this._pHistory->Draw(camera.op_Implicit());
 			GC.KeepAlive(this);
 		}
 
@@ -161,8 +151,7 @@ namespace AutoCamLink
 		/// </summary>
 		public unsafe void UpdateThumbnails()
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
-			pHistory->UpdateThumbnails();
+			this._pHistory->UpdateThumbnails();
 			GC.KeepAlive(this);
 		}
 
@@ -177,9 +166,7 @@ namespace AutoCamLink
 		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe bool BeginElementRecord(CameraParameters elementCamera)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
-			AutoCam.CameraParameters* elementCameraPtr = elementCamera.op_Implicit();
-			bool result = pHistory->BeginElementRecord(elementCameraPtr);
+			bool result = this._pHistory->BeginElementRecord(elementCamera.op_Implicit());
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -193,9 +180,7 @@ namespace AutoCamLink
 		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe bool EndElementRecord(CameraParameters elementCamera)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
-			AutoCam.CameraParameters* elementCameraPtr = elementCamera.op_Implicit();
-			bool result = pHistory->EndElementRecord(elementCameraPtr);
+			bool result = this._pHistory->EndElementRecord(elementCamera.op_Implicit());
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -209,9 +194,7 @@ namespace AutoCamLink
 		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe bool AddElementSubrecord(CameraParameters elementCamera)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
-			AutoCam.CameraParameters* elementCameraPtr = elementCamera.op_Implicit();
-			bool result = pHistory->AddElementSubrecord(elementCameraPtr);
+			bool result = this._pHistory->AddElementSubrecord(elementCamera.op_Implicit());
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -224,9 +207,7 @@ namespace AutoCamLink
 		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe bool UpdateLastElement(CameraParameters elementCamera)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
-			AutoCam.CameraParameters* elementCameraPtr = elementCamera.op_Implicit();
-			bool result = pHistory->UpdateLastElement(elementCameraPtr);
+			bool result = this._pHistory->UpdateLastElement(elementCamera.op_Implicit());
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -239,9 +220,7 @@ namespace AutoCamLink
 		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe bool UpdateCurrentElement(CameraParameters elementCamera)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
-			AutoCam.CameraParameters* elementCameraPtr = elementCamera.op_Implicit();
-			bool result = pHistory->UpdateCurrentElement(elementCameraPtr);
+			bool result = this._pHistory->UpdateCurrentElement(elementCamera.op_Implicit());
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -254,10 +233,8 @@ namespace AutoCamLink
 		public unsafe void OpenTimeline(System.Drawing.Point location,
 			CameraParameters currentCamera)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
 			AutoCam.Vector2* locationPtr = new Vector2(location).op_Implicit();
-			AutoCam.CameraParameters* currentCameraPtr = currentCamera.op_Implicit();
-			pHistory->OpenTimeline(locationPtr, currentCameraPtr);
+			this._pHistory->OpenTimeline(locationPtr, currentCamera.op_Implicit());
 			GC.KeepAlive(this);
 		}
 
@@ -267,9 +244,8 @@ namespace AutoCamLink
 		/// <param name="location">The 2D screen location to move the timeline to.</param>
 		public unsafe void SlideTimeline(System.Drawing.Point location)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
 			AutoCam.Vector2* locationPtr = new Vector2(location).op_Implicit();
-			pHistory->SlideTimeline(locationPtr);
+			this._pHistory->SlideTimeline(locationPtr);
 			GC.KeepAlive(this);
 		}
 
@@ -279,9 +255,8 @@ namespace AutoCamLink
 		/// <param name="location">The mouse 2D location.</param>
 		public unsafe void CloseTimeline(System.Drawing.Point location)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
 			AutoCam.Vector2* locationPtr = new Vector2(location).op_Implicit();
-			pHistory->CloseTimeline(locationPtr);
+			this._pHistory->CloseTimeline(locationPtr);
 			GC.KeepAlive(this);
 		}
 
@@ -345,9 +320,8 @@ namespace AutoCamLink
 		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe bool GetElementCamera(int index, CameraParameters camera)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
 			AutoCam.CameraParameters* cameraPtr = camera.nativeRef();
-			bool result = pHistory->GetElementCamera(index, cameraPtr);
+			bool result = this._pHistory->GetElementCamera(index, cameraPtr);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -361,9 +335,8 @@ namespace AutoCamLink
 		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe bool GetTransitionCamera(CameraParameters camera)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
 			AutoCam.CameraParameters* cameraPtr = camera.nativeRef();
-			bool result = pHistory->GetTransitionCamera(cameraPtr);
+			bool result = this._pHistory->GetTransitionCamera(cameraPtr);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -377,9 +350,8 @@ namespace AutoCamLink
 		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe bool GetInterpolatedCamera(CameraParameters camera)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
 			AutoCam.CameraParameters* cameraPtr = camera.nativeRef();
-			bool result = pHistory->GetInterpolatedCamera(cameraPtr);
+			bool result = this._pHistory->GetInterpolatedCamera(cameraPtr);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -443,8 +415,7 @@ namespace AutoCamLink
 		/// <param name="viewportHeight">The height (in pixels) of the camera view.</param>
 		public unsafe void SetViewportSize(int viewportWidth, int viewportHeight)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
-			pHistory->SetViewportSize(viewportWidth, viewportHeight);
+			this._pHistory->SetViewportSize(viewportWidth, viewportHeight);
 			GC.KeepAlive(this);
 		}
 
@@ -456,9 +427,8 @@ namespace AutoCamLink
 		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe bool AddObserver(RewindHistoryObserver observer)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
 			AutoCam.RewindHistoryObserver* observerPtr = RewindHistoryObserver.op_Implicit(observer);
-			bool result = pHistory->AddObserver(observerPtr);
+			bool result = this._pHistory->AddObserver(observerPtr);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -469,9 +439,8 @@ namespace AutoCamLink
 		/// <param name="observer">The observer to deregister.</param>
 		public unsafe void RemoveObserver(RewindHistoryObserver observer)
 		{
-			AutoCam.RewindHistory* pHistory = this._pHistory;
 			AutoCam.RewindHistoryObserver* observerPtr = RewindHistoryObserver.op_Implicit(observer);
-			pHistory->RemoveObserver(observerPtr);
+			this._pHistory->RemoveObserver(observerPtr);
 			GC.KeepAlive(this);
 		}
 

@@ -86,9 +86,7 @@ namespace AutoCamLink
 		public unsafe uint AddShot(ShotSpecification shot)
 		{
 			shot.Owner = this;
-			AutoCam.Sequence* pSequence = this._pSequence;
-			AutoCam.ShotSpecification* shotPtr = shot.op_Implicit();
-			ulong result = pSequence->AddShot(shotPtr);
+			ulong result = this._pSequence->AddShot(shot.op_Implicit());
 			GC.KeepAlive(this);
 			return (uint)result;
 		}
@@ -103,9 +101,7 @@ namespace AutoCamLink
 		public unsafe uint InsertShot(uint index, ShotSpecification shot)
 		{
 			shot.Owner = this;
-			AutoCam.Sequence* pSequence = this._pSequence;
-			AutoCam.ShotSpecification* shotPtr = shot.op_Implicit();
-			ulong result = pSequence->InsertShot(index, shotPtr);
+			ulong result = this._pSequence->InsertShot(index, shot.op_Implicit());
 			GC.KeepAlive(this);
 			return (uint)result;
 		}
@@ -144,8 +140,7 @@ namespace AutoCamLink
 		/// <returns>The shot retrieved.</returns>
 		public unsafe ShotSpecification GetShot(uint index)
 		{
-			AutoCam.Sequence* pSequence = this._pSequence;
-			ShotSpecification result = new ShotSpecification(this, pSequence->GetShot(index));
+			ShotSpecification result = new ShotSpecification(this, this._pSequence->GetShot(index));
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -155,8 +150,7 @@ namespace AutoCamLink
 		/// </summary>
 		public unsafe ShotSpecification GetFirstShot()
 		{
-			AutoCam.Sequence* pSequence = this._pSequence;
-			ShotSpecification result = new ShotSpecification(this, pSequence->GetFirstShot());
+			ShotSpecification result = new ShotSpecification(this, this._pSequence->GetFirstShot());
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -168,9 +162,7 @@ namespace AutoCamLink
 		/// <returns>The shot removed, which the caller is responsible for deleting.</returns>
 		public unsafe ShotSpecification RemoveShot(ShotSpecification shot)
 		{
-			AutoCam.Sequence* pSequence = this._pSequence;
-			AutoCam.ShotSpecification* shotPtr = shot.op_Implicit();
-			ShotSpecification result = new ShotSpecification(null, pSequence->RemoveShot(shotPtr));
+			ShotSpecification result = new ShotSpecification(null, this._pSequence->RemoveShot(shot.op_Implicit()));
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -183,9 +175,7 @@ namespace AutoCamLink
 		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe bool DeleteShot(ShotSpecification shot)
 		{
-			AutoCam.Sequence* pSequence = this._pSequence;
-			AutoCam.ShotSpecification* shotPtr = shot.op_Implicit();
-			bool result = pSequence->DeleteShot(shotPtr);
+			bool result = this._pSequence->DeleteShot(shot.op_Implicit());
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -197,10 +187,7 @@ namespace AutoCamLink
 		/// <param name="before">Shot to insert it before.</param>
 		public unsafe void MoveShot(ShotSpecification toMove, ShotSpecification before)
 		{
-			AutoCam.Sequence* pSequence = this._pSequence;
-			AutoCam.ShotSpecification* beforePtr = before.op_Implicit();
-			AutoCam.ShotSpecification* toMovePtr = toMove.op_Implicit();
-			pSequence->MoveShot(toMovePtr, beforePtr);
+			this._pSequence->MoveShot(toMove.op_Implicit(), before.op_Implicit());
 			GC.KeepAlive(this);
 		}
 

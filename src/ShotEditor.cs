@@ -168,9 +168,7 @@ namespace AutoCamLink
 		/// <param name="storyboard">The storyboard to associate.</param>
 		public unsafe void SetStoryboard(Storyboard storyboard)
 		{
-			ShotEditorNative* pEditor = this._pEditor;
-			AutoCam.Storyboard* storyboardPtr = storyboard.op_Implicit();
-			((AutoCam.ShotEditor*)pEditor)->SetStoryboard(storyboardPtr);
+			((AutoCam.ShotEditor*)this._pEditor)->SetStoryboard(storyboard.op_Implicit());
 			GC.KeepAlive(this);
 		}
 

@@ -168,18 +168,16 @@ namespace AutoCamLink
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool AddObserver(SteeringWheelObserver observer)
         {
-            AutoCam.SteeringWheel* wheel = this._pWheel;
             AutoCam.SteeringWheelObserver* nativeObserver = (AutoCam.SteeringWheelObserver*)observer;
-            bool result = Module1.SteeringWheel_AddObserver(wheel, nativeObserver);
+            bool result = Module1.SteeringWheel_AddObserver(this._pWheel, nativeObserver);
             GC.KeepAlive(this);
             return result;
         }
 
         unsafe public void RemoveObserver(SteeringWheelObserver observer)
         {
-            AutoCam.SteeringWheel* wheel = _pWheel;
             AutoCam.SteeringWheelObserver* nativeObserver = (AutoCam.SteeringWheelObserver*)observer;
-            Module1.SteeringWheel_RemoveObserver(wheel, nativeObserver);
+            Module1.SteeringWheel_RemoveObserver(_pWheel, nativeObserver);
             GC.KeepAlive(this);
         }
         public void Dispose()

@@ -117,9 +117,7 @@ namespace AutoCamLink
 				throw new System.InvalidOperationException("Can not modify a \"const\" object");
 			}
 			sequence.Owner = this;
-			AutoCam.Story* pWritable = this._pWritable;
-			AutoCam.Sequence* sequencePtr = sequence.op_Implicit();
-			ulong result = pWritable->AddSequence(sequencePtr);
+			ulong result = this._pWritable->AddSequence(sequence.op_Implicit());
 			GC.KeepAlive(this);
 			return (uint)result;
 		}
@@ -138,9 +136,7 @@ namespace AutoCamLink
 				throw new System.InvalidOperationException("Can not modify a \"const\" object");
 			}
 			sequence.Owner = this;
-			AutoCam.Story* pWritable = this._pWritable;
-			AutoCam.Sequence* sequencePtr = sequence.op_Implicit();
-			ulong result = pWritable->InsertSequence(index, sequencePtr);
+			ulong result = this._pWritable->InsertSequence(index, sequence.op_Implicit());
 			GC.KeepAlive(this);
 			return (uint)result;
 		}
@@ -208,8 +204,7 @@ namespace AutoCamLink
 			{
 				throw new System.InvalidOperationException("Can not modify a \"const\" object");
 			}
-			AutoCam.Sequence* sequencePtr = sequence.op_Implicit();
-			Sequence result = new Sequence(null, this._pWritable->RemoveSequence(sequencePtr));
+			Sequence result = new Sequence(null, this._pWritable->RemoveSequence(sequence.op_Implicit()));
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -227,8 +222,7 @@ namespace AutoCamLink
 			{
 				throw new System.InvalidOperationException("Can not modify a \"const\" object");
 			}
-			AutoCam.Sequence* sequencePtr = sequence.op_Implicit();
-			bool result = this._pWritable->DeleteSequence(sequencePtr);
+			bool result = this._pWritable->DeleteSequence(sequence.op_Implicit());
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -245,9 +239,7 @@ namespace AutoCamLink
 			{
 				throw new System.InvalidOperationException("Can not modify a \"const\" object");
 			}
-			AutoCam.Sequence* beforePtr = before.op_Implicit();
-			AutoCam.Sequence* toMovePtr = toMove.op_Implicit();
-			this._pWritable->MoveSequence(toMovePtr, beforePtr);
+			this._pWritable->MoveSequence(toMove.op_Implicit(), before.op_Implicit());
 			GC.KeepAlive(this);
 		}
 
