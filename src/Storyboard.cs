@@ -490,7 +490,7 @@ namespace AutoCamLink
 		{
 			get
 			{
-				var returnValue = new string(Module1.cStr(Module1.Storyboard_Tooltip_get(_nativeRef)));
+				var returnValue = new string(Module1.NativeCharBuffer_GetChars(Module1.Storyboard_Tooltip_get(_nativeRef)));
 
 				System.GC.KeepAlive(this);
 				return returnValue;
